@@ -1,0 +1,1016 @@
+using System;
+using Galnelin.Core;
+namespace Galnelin.Core
+{
+	public sealed class Series
+	{
+		private static Numbers.Number tiny;
+		private static Numbers.Number tolerance;
+		/// <summary>
+		/// Evaluates b0 + a1/(b1 + a2/(b2 + ...)), with a and b supplying the coefficients through
+		/// EvaluateSeries.GetCoef(n, x) and ending the evaluation by setting eos.
+		/// </summary>
+		public static Numbers.Number ContinuedFraction(object a, object b, Numbers.Number x)
+		{
+			Numbers.Number c = new Numbers.Number(0);
+			Numbers.Number f = new Numbers.Number(0);
+			Numbers.Number g = new Numbers.Number(0);
+			Numbers.Number h = new Numbers.Number(0);
+			Numbers.Number i = new Numbers.Number(0);
+			Numbers.Number j = new Numbers.Number(0);
+			Numbers.Number k = new Numbers.Number(0);
+			if (a != null && b != null && x.IsFinite())
+			{
+				int l = 0;
+				int m = 0;
+				// The modified Lentz method starts from the leading term b(0); a value whose
+				// magnitude is below tiny is replaced by tiny so the first division by g cannot be
+				// a division by zero.
+				f = ((EvaluateSeries)b).GetCoef(m, x);
+				if (Numbers.op_LessThan(f.Magnitude(), tiny))
+				{
+					k = tiny;
+				}
+				else
+				{
+					k = f;
+				}
+				g = k;
+				Numbers.op_Assign(ref h, 0d);
+				bool n = false;
+				bool r;
+				do
+				{
+					// Numerator index l and denominator index m advance together, so step k pairs
+					// a(k) with b(k); both begin at 1 here because b(0) was consumed before the
+					// loop.
+					l = checked(l + 1);
+					c = ((EvaluateSeries)a).GetCoef(l, x);
+					m = checked(m + 1);
+					f = ((EvaluateSeries)b).GetCoef(m, x);
+					// g is the forward ratio C = b + a/C, and h below is the inverse of the
+					// backward ratio, D = 1/(b + a*D); both are clamped to tiny so neither a zero
+					// denominator nor a zero ratio can stop the recurrence.
+					g = Numbers.op_Addition(f, Numbers.op_Division(c, g));
+					if (Numbers.op_LessThan(g.Magnitude(), tiny))
+					{
+						g = tiny;
+					}
+					h = Numbers.op_Addition(f, Numbers.op_Multiply(c, h));
+					if (Numbers.op_LessThan(h.Magnitude(), tiny))
+					{
+						h = tiny;
+					}
+					h = Numbers.op_Division(1d, h);
+					// i is the correction factor C*D; the estimate k is multiplied by it each
+					// step, so k stops changing once i is close to 1.
+					i = Numbers.op_Multiply(g, h);
+					k = Numbers.op_Multiply(i, k);
+					// r keeps the convergence flag of the previous step, so the loop ends only
+					// after two steps in a row with |i - 1| < tolerance, which guards against a
+					// single correction that happens to land near 1.
+					r = n;
+					j = Numbers.op_Subtraction(i, 1d);
+					n = Numbers.op_LessThan(j.Magnitude(), tolerance);
+				}
+				while (!((r && n != false) || ((EvaluateSeries)a).eos || ((EvaluateSeries)b).eos || k.IsInfinite()));
+			}
+			else
+			{
+				// A null coefficient source or a non-finite x yields NaN, and no warning is logged
+				// here; logging is left to the callers in Math.
+				k = Numbers.NaN;
+			}
+			Numbers.Number p = k;
+			Numbers.Number q = p;
+			return p;
+		}
+		/// <summary>
+		/// Evaluates a continued fraction of fixed length in which each numerator is a[k]*x; a and
+		/// b must have the same length, otherwise the result is NaN.
+		/// </summary>
+		public static Numbers.Number TruncatedContinuedFraction(Numbers.Number[] a, Numbers.Number[] b, Numbers.Number x)
+		{
+			checked
+			{
+				int n = a.GetLength(0);
+				int n2 = b.GetLength(0);
+				Numbers.Number n3 = new Numbers.Number(0);
+				Numbers.Number n4 = new Numbers.Number(0);
+				Numbers.Number n5 = new Numbers.Number(0);
+				if (n == n2 && x.IsFinite())
+				{
+					// This writes tiny into the caller's array b[0] when its magnitude is below
+					// tiny, so the array passed in is changed.
+					if (Numbers.op_LessThan(b[0].Magnitude(), tiny))
+					{
+						b[0] = tiny;
+					}
+					n5 = b[0];
+					n3 = n5;
+					Numbers.op_Assign(ref n4, 0d);
+					// The do-while runs its body before checking the index, so the arrays need at
+					// least two entries; a length of 1 reads b[1], which is out of range.
+					int n6 = 1;
+					do
+					{
+						n3 = Numbers.op_Addition(b[n6], Numbers.op_Division(Numbers.op_Multiply(a[n6], x), n3));
+						n4 = Numbers.op_Division(1d, Numbers.op_Addition(b[n6], Numbers.op_Multiply(Numbers.op_Multiply(a[n6], x), n4)));
+						n5 = Numbers.op_Multiply(Numbers.op_Multiply(n3, n4), n5);
+						n6++;
+					}
+					while (n6 != n);
+				}
+				else
+				{
+					n5 = Numbers.NaN;
+				}
+				Numbers.Number n7 = n5;
+				Numbers.Number n8 = n7;
+				return n7;
+			}
+		}
+		/// <summary>
+		/// Sums a0 + a1*x + a2*x^2 + ..., where number5 holds x^n and each coefficient comes from
+		/// GetCoef; it stops after two consecutive terms below tolerance, on eos, or on overflow.
+		/// </summary>
+		public static Numbers.Number PowerSeries(object a, Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number number2 = new Numbers.Number(0);
+			Numbers.Number number3 = new Numbers.Number(0);
+			Numbers.Number number4 = new Numbers.Number(0);
+			Numbers.Number number5 = new Numbers.Number(0);
+			if (a != null && x.IsFinite())
+			{
+				int num = 0;
+				number3 = ((EvaluateSeries)a).GetCoef(num, x);
+				Numbers.op_Assign(ref number5, 1d);
+				bool flag = false;
+				bool flag2;
+				do
+				{
+					number4 = number3;
+					num = checked(num + 1);
+					number = ((EvaluateSeries)a).GetCoef(num, x);
+					number5 = Numbers.op_Multiply(x, number5);
+					number3 = Numbers.op_Addition(number4, Numbers.op_Multiply(number, number5));
+					flag2 = flag;
+					number2 = Numbers.op_Subtraction(number3, number4);
+					flag = Numbers.op_LessThan(number2.Magnitude(), tolerance);
+				}
+				while (!((flag2 && flag != false) || ((EvaluateSeries)a).eos || number3.IsInfinite()));
+			}
+			else if (x.IsPositiveInfinity())
+			{
+				number3 = Numbers.PositiveInfinity;
+			}
+			else
+			{
+				number3 = Numbers.NaN;
+			}
+			Numbers.Number number6 = number3;
+			Numbers.Number number7 = number6;
+			return number6;
+		}
+		/// <summary>
+		/// Horner evaluation from the highest coefficient downward, for example a = {1, 2, 3} at x
+		/// = 2 gives ((3*2) + 2)*2 + 1 = 17; the array must have at least two elements, since a[n -
+		/// 1] with n = 1 is a[0] and the final addition counts a[0] a second time.
+		/// </summary>
+		public static Numbers.Number TruncatedPowerSeries(Numbers.Number[] a, Numbers.Number x)
+		{
+			checked
+			{
+				Numbers.Number n2 = new Numbers.Number(0);
+				if (x.IsFinite())
+				{
+					int n = a.GetLength(0);
+					n2 = Numbers.op_Multiply(a[n - 1], x);
+					for (int n3 = n - 2; n3 >= 1; n3 += -1)
+					{
+						n2 = Numbers.op_Multiply(Numbers.op_Addition(a[n3], n2), x);
+					}
+					n2 = Numbers.op_Addition(a[0], n2);
+				}
+				else
+				{
+					n2 = x.IsPositiveInfinity() ? Numbers.PositiveInfinity : Numbers.NaN;
+				}
+				Numbers.Number number = n2;
+				Numbers.Number number2 = number;
+				return number;
+			}
+		}
+		/// <summary>
+		/// Quotient of two power series in the same x; a zero denominator is not checked, so the
+		/// result follows Numbers division.
+		/// </summary>
+		public static Numbers.Number RationalSeries(object a, object b, Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number number2 = new Numbers.Number(0);
+			Numbers.Number number3 = new Numbers.Number(0);
+			if (a != null && b != null && x.IsFinite())
+			{
+				number2 = PowerSeries(a, x);
+				number = PowerSeries(b, x);
+				number3 = Numbers.op_Division(number2, number);
+			}
+			else
+			{
+				number3 = Numbers.NaN;
+			}
+			Numbers.Number number4 = number3;
+			Numbers.Number number5 = number4;
+			return number4;
+		}
+		public static Numbers.Number TruncatedRationalSeries(Numbers.Number[] a, Numbers.Number[] b, Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number number2 = new Numbers.Number(0);
+			Numbers.Number number3 = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				number2 = TruncatedPowerSeries(a, x);
+				number = TruncatedPowerSeries(b, x);
+				number3 = Numbers.op_Division(number2, number);
+			}
+			else
+			{
+				number3 = Numbers.NaN;
+			}
+			Numbers.Number number4 = number3;
+			Numbers.Number number5 = number4;
+			return number4;
+		}
+		/// <summary>
+		/// tiny = Epsilon squared stands in for zero in the Lentz recurrences, and tolerance = 10 *
+		/// Epsilon is the step size below which a series counts as converged.
+		/// </summary>
+		static Series()
+		{
+			tiny = new Numbers.Number(0);
+			tolerance = new Numbers.Number(0);
+			tiny = Numbers.op_Multiply(Numbers.Epsilon, Numbers.Epsilon);
+			tolerance = Numbers.op_Multiply(10d, Numbers.Epsilon);
+		}
+		public static void _empty()
+		{
+		}
+		private Series()
+		{
+		}
+	}
+	public sealed class Math
+	{
+		/// <summary>
+		/// Numerator source for the ArcTanh continued fraction; it relies on GetCoef from
+		/// EvaluateSeries.
+		/// </summary>
+		public sealed class ArcTanhA : EvaluateSeries
+		{
+			private bool eos_default;
+			public bool d
+			{
+				get
+				{
+					return this.eos_default;
+				}
+				[param: System.Runtime.InteropServices.In]
+				set
+				{
+					this.eos_default = value;
+				}
+			}
+			public ArcTanhA()
+			{
+				((EvaluateSeries)this).eos = false;
+			}
+		}
+		public sealed class ArcTanhB : EvaluateSeries
+		{
+			private bool eos_default;
+			public bool e
+			{
+				get
+				{
+					return this.eos_default;
+				}
+				[param: System.Runtime.InteropServices.In]
+				set
+				{
+					this.eos_default = value;
+				}
+			}
+			/// <summary>
+			/// Denominator coefficients: 0 for n = 0, then 2n - 1, so 1, 3, 5, ...; once n passes
+			/// maxIterations it sets eos, which makes ContinuedFraction stop.
+			/// </summary>
+			public Numbers.Number GetCoef(int n, Numbers.Number x)
+			{
+				Numbers.Number result = new Numbers.Number(0);
+				result.Set((n == 0) ? 0 : checked(2 * n - 1));
+				if (n > Math.maxIterations)
+				{
+					((EvaluateSeries)this).eos = true;
+				}
+				Numbers.Number result2 = result;
+				Numbers.Number result3 = result2;
+				return result2;
+			}
+			public ArcTanhB()
+			{
+				((EvaluateSeries)this).eos = false;
+			}
+		}
+		private static Numbers.Number[] lanczos;
+		private static Numbers.Number lanczosGamma;
+		private static Numbers.Number lnTwoRootEOnPi;
+		private static Numbers.Number nearInfinity;
+		public static Numbers.Number E;
+		public static Numbers.Number Pi;
+		private static int maxIterations;
+		private static System.Random randomGenerator;
+		private static double zero;
+		private static double one;
+		/// <summary>
+		/// Logs only when the result is not finite; the first code gives the kind of input (-1
+		/// finite, 4 +Infinity, 5 -Infinity, 6 NaN) and the second the kind of output (7 +Infinity,
+		/// 8 -Infinity, 9 NaN).
+		/// </summary>
+		private static void LogAWarning(Numbers.Number input, Numbers.Number output, string function)
+		{
+			string text = "Core.Math." + function;
+			if (!output.IsFinite())
+			{
+				if (input.IsFinite())
+				{
+					if (output.IsPositiveInfinity())
+					{
+						Galnelin.Core.Log.WarningMessage(-1, 7, text);
+						return;
+					}
+					if (output.IsNegativeInfinity())
+					{
+						Galnelin.Core.Log.WarningMessage(-1, 8, text);
+						return;
+					}
+					Galnelin.Core.Log.WarningMessage(-1, 9, text);
+					return;
+				}
+				else
+				{
+					if (input.IsPositiveInfinity())
+					{
+						if (output.IsPositiveInfinity())
+						{
+							Galnelin.Core.Log.WarningMessage(4, 7, text);
+							return;
+						}
+						if (output.IsNegativeInfinity())
+						{
+							Galnelin.Core.Log.WarningMessage(4, 8, text);
+							return;
+						}
+						Galnelin.Core.Log.WarningMessage(4, 9, text);
+						return;
+					}
+					else
+					{
+						if (input.IsNegativeInfinity())
+						{
+							if (output.IsPositiveInfinity())
+							{
+								Galnelin.Core.Log.WarningMessage(5, 7, text);
+								return;
+							}
+							if (output.IsNegativeInfinity())
+							{
+								Galnelin.Core.Log.WarningMessage(5, 8, text);
+								return;
+							}
+							Galnelin.Core.Log.WarningMessage(5, 9, text);
+							return;
+						}
+						else
+						{
+							if (output.IsPositiveInfinity())
+							{
+								Galnelin.Core.Log.WarningMessage(6, 7, text);
+								return;
+							}
+							if (output.IsNegativeInfinity())
+							{
+								Galnelin.Core.Log.WarningMessage(6, 8, text);
+								return;
+							}
+							Galnelin.Core.Log.WarningMessage(6, 9, text);
+							return;
+						}
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Each input is checked separately, so a non-finite result from two inputs produces two
+		/// warnings.
+		/// </summary>
+		private static void LogAWarning2(Numbers.Number input1, Numbers.Number input2, Numbers.Number output, string function)
+		{
+			Math.LogAWarning(input1, output, function);
+			Math.LogAWarning(input2, output, function);
+		}
+		public static Numbers.Number Random()
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, Math.randomGenerator.NextDouble());
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		/// <summary>
+		/// With a NaN operand the greater-than test is false, so the NaN check that follows is
+		/// needed to return NaN instead of y.
+		/// </summary>
+		public static Numbers.Number Max(Numbers.Number x, Numbers.Number y)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (Numbers.op_GreaterThan(x, y))
+			{
+				number = x;
+			}
+			else if (!x.IsNaN() && !y.IsNaN())
+			{
+				number = y;
+			}
+			else
+			{
+				number = Numbers.NaN;
+			}
+			Math.LogAWarning2(x, y, number, "Max");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Min(Numbers.Number x, Numbers.Number y)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (Numbers.op_LessThan(x, y))
+			{
+				number = x;
+			}
+			else if (!x.IsNaN() && !y.IsNaN())
+			{
+				number = y;
+			}
+			else
+			{
+				number = Numbers.NaN;
+			}
+			Math.LogAWarning2(x, y, number, "Min");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Ceiling(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				Numbers.op_Assign(ref number, System.Convert.ToDouble(System.Math.Ceiling(x.Get())));
+			}
+			else if (x.IsNaN())
+			{
+				number = Numbers.NaN;
+			}
+			else
+			{
+				number = x;
+			}
+			Math.LogAWarning(x, number, "Ceiling");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Floor(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				Numbers.op_Assign(ref number, System.Convert.ToDouble(System.Math.Floor(x.Get())));
+			}
+			else if (x.IsNaN())
+			{
+				number = Numbers.NaN;
+			}
+			else
+			{
+				number = x;
+			}
+			Math.LogAWarning(x, number, "Floor");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Round(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				Numbers.op_Assign(ref number, System.Convert.ToDouble(System.Math.Round(x.Get())));
+			}
+			else if (x.IsNaN())
+			{
+				number = Numbers.NaN;
+			}
+			else
+			{
+				number = x;
+			}
+			Math.LogAWarning(x, number, "Round");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Abs(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			number = x.Magnitude();
+			Math.LogAWarning(x, number, "Abs");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Sign(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				// Both signed zeros fail the two comparisons and give 0; NaN also gives 0 in the
+				// outer else branch.
+				if (Numbers.op_GreaterThan(x, 0d))
+				{
+					Numbers.op_Assign(ref number, 1);
+				}
+				else if (Numbers.op_LessThan(x, -0d))
+				{
+					Numbers.op_Assign(ref number, -1);
+				}
+				else
+				{
+					Numbers.op_Assign(ref number, 0);
+				}
+			}
+			else if (x.IsPositiveInfinity())
+			{
+				Numbers.op_Assign(ref number, 1);
+			}
+			else if (x.IsNegativeInfinity())
+			{
+				Numbers.op_Assign(ref number, -1);
+			}
+			else
+			{
+				Numbers.op_Assign(ref number, 0);
+			}
+			Math.LogAWarning(x, number, "Sign");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Sqrt(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Sqrt(x.Get()));
+			Math.LogAWarning(x, number, "Sqrt");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Pythag(Numbers.Number x, Numbers.Number y)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number number2 = new Numbers.Number(0);
+			Numbers.Number number3 = new Numbers.Number(0);
+			Numbers.Number number4 = new Numbers.Number(0);
+			number = Math.Abs(x);
+			number2 = Math.Abs(y);
+			// Dividing the smaller magnitude by the larger keeps the ratio at or below 1, so
+			// squaring it cannot overflow; for example 3 and 4 give 4*sqrt(1 + 0.5625) = 5.
+			if (Numbers.op_GreaterThan(number, number2))
+			{
+				number4 = Numbers.op_Division(number2, number);
+				number3 = Numbers.op_Multiply(number, Math.Sqrt(Numbers.op_Addition(1, Numbers.op_Multiply(number4, number4))));
+			}
+			else if (Numbers.op_Equality(number2, 0))
+			{
+				Numbers.op_Assign(ref number3, 0);
+			}
+			else
+			{
+				number4 = Numbers.op_Division(number, number2);
+				number3 = Numbers.op_Multiply(number2, Math.Sqrt(Numbers.op_Addition(1, Numbers.op_Multiply(number4, number4))));
+			}
+			Math.LogAWarning2(x, y, number3, "Pythag");
+			Numbers.Number number5 = number3;
+			Numbers.Number number6 = number5;
+			return number5;
+		}
+		/// <summary>
+		/// Log is the base-10 logarithm; Ln is the natural one.
+		/// </summary>
+		public static Numbers.Number Log(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Log10(x.Get()));
+			Math.LogAWarning(x, number, "Log");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Ln(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Log(x.Get()));
+			Math.LogAWarning(x, number, "Ln");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Exp(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Exp(x.Get()));
+			Math.LogAWarning(x, number, "Exp");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Sin(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Sin(x.Get()));
+			Math.LogAWarning(x, number, "Sin");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Cos(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Cos(x.Get()));
+			Math.LogAWarning(x, number, "Cos");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Tan(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Tan(x.Get()));
+			Math.LogAWarning(x, number, "Tan");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcSin(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Asin(x.Get()));
+			Math.LogAWarning(x, number, "ArcSin");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcCos(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Acos(x.Get()));
+			Math.LogAWarning(x, number, "ArcCos");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcTan(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Atan(x.Get()));
+			Math.LogAWarning(x, number, "ArcTan");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcTan2(Numbers.Number y, Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Atan2(y.Get(), x.Get()));
+			// The arguments are passed to the logger as x then y, the reverse of the parameter
+			// order, which only changes the order of the two warnings.
+			Math.LogAWarning2(x, y, number, "ArcTan2");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Sinh(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Sinh(x.Get()));
+			Math.LogAWarning(x, number, "Sinh");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Cosh(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Cosh(x.Get()));
+			Math.LogAWarning(x, number, "Cosh");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number Tanh(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.op_Assign(ref number, System.Math.Tanh(x.Get()));
+			Math.LogAWarning(x, number, "Tanh");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcSinh(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				// The function is odd, so a negative input is mirrored to a positive one; this
+				// keeps the logarithm argument x + sqrt(x^2 + 1) away from cancellation.
+				if (Numbers.op_LessThan(x, -0d))
+				{
+					number = Numbers.op_Subtraction(Math.ArcSinh(Numbers.op_Subtraction(x)));
+				}
+				else if (Numbers.op_LessThanOrEqual(x, 0d))
+				{
+					Numbers.op_Assign(ref number, 0);
+				}
+				else if (Numbers.op_LessThan(x, Math.nearInfinity))
+				{
+					// sqrt(x)*sqrt(x + 1/x) equals sqrt(x^2 + 1) without forming x^2, which
+					// overflows near nearInfinity; at or beyond nearInfinity the result is
+					// +Infinity.
+					number = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Addition(x, Numbers.op_Division(1, x))))));
+				}
+				else
+				{
+					number = Numbers.PositiveInfinity;
+				}
+			}
+			else if (x.IsPositiveInfinity())
+			{
+				number = Numbers.PositiveInfinity;
+			}
+			else if (x.IsNegativeInfinity())
+			{
+				number = Numbers.NegativeInfinity;
+			}
+			else
+			{
+				number = Numbers.NaN;
+			}
+			Math.LogAWarning(x, number, "ArcSinh");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcCosh(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				if (Numbers.op_LessThan(x, 1))
+				{
+					number = Numbers.NaN;
+				}
+				else if (Numbers.op_Equality(x, 1))
+				{
+					Numbers.op_Assign(ref number, 0);
+				}
+				else if (Numbers.op_LessThan(x, Math.nearInfinity))
+				{
+					number = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Subtraction(x, Numbers.op_Division(1, x))))));
+				}
+				else
+				{
+					number = Numbers.PositiveInfinity;
+				}
+			}
+			else if (x.IsPositiveInfinity())
+			{
+				number = Numbers.PositiveInfinity;
+			}
+			else
+			{
+				number = Numbers.NaN;
+			}
+			Math.LogAWarning(x, number, "ArcCosh");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		public static Numbers.Number ArcTanh(Numbers.Number x)
+		{
+			Numbers.Number result = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				if (Numbers.op_GreaterThan(x, 1))
+				{
+					result = Numbers.NaN;
+				}
+				else
+				{
+					if (Numbers.op_Equality(x, 1))
+					{
+						result = Numbers.PositiveInfinity;
+					}
+					else
+					{
+						// Outside |x| <= 0.1 the logarithm form 0.5*ln((1+x)/(1-x)) is used; near
+						// zero the continued fraction for atanh(x)/x avoids the cancellation in 1
+						// + x and 1 - x.
+						if (Numbers.op_GreaterThan(x, 0.1))
+						{
+							result = Numbers.op_Division(Math.Ln(Numbers.op_Division(Numbers.op_Addition(1, x), Numbers.op_Subtraction(1, x))), 2);
+						}
+						else
+						{
+							if (Numbers.op_GreaterThan(x, -0.1))
+							{
+								Math.ArcTanhA a = new Math.ArcTanhA();
+								Math.ArcTanhB b = new Math.ArcTanhB();
+								result = Numbers.op_Multiply(x, Series.ContinuedFraction(a, b, x));
+							}
+							else
+							{
+								if (Numbers.op_GreaterThan(x, -1))
+								{
+									result = Numbers.op_Division(Math.Ln(Numbers.op_Division(Numbers.op_Addition(1, x), Numbers.op_Subtraction(1, x))), 2);
+								}
+								else
+								{
+									if (Numbers.op_Equality(x, -1))
+									{
+										result = Numbers.NegativeInfinity;
+									}
+									else
+									{
+										result = Numbers.NaN;
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				result = Numbers.NaN;
+			}
+			Math.LogAWarning(x, result, "ArcTanh");
+			Numbers.Number number = result;
+			Numbers.Number number2 = number;
+			return number;
+		}
+		/// <summary>
+		/// Lanczos approximation of ln Gamma(zPlusOne) with eleven coefficients; the sum uses
+		/// zPlusOne + (i - 1), so term i has denominator z + i.
+		/// </summary>
+		private static Numbers.Number LnGammaFn(Numbers.Number zPlusOne)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number number2 = new Numbers.Number(0);
+			Numbers.Number number3 = new Numbers.Number(0);
+			Numbers.Number number4 = new Numbers.Number(0);
+			Numbers.Number number5 = new Numbers.Number(0);
+			number4 = Numbers.op_Subtraction(zPlusOne, 0.5);
+			number2 = Math.lanczos[0];
+			checked
+			{
+				for (int i = 1; i <= 10; i++)
+				{
+					number2 = Numbers.op_Addition(number2, Numbers.op_Division(Math.lanczos[i], Numbers.op_Addition(zPlusOne, (double)(i - 1))));
+				}
+				// Computes ((z + 0.5 + g)/e)^(z + 0.5) through its logarithm so that large
+				// arguments do not overflow before Exp is applied.
+				number5 = Numbers.op_Division(Numbers.op_Addition(number4, Math.lanczosGamma), Math.E);
+				number3 = Numbers.op_Addition(Numbers.op_Addition(Math.lnTwoRootEOnPi, Numbers.op_Multiply(number4, Math.Ln(number5))), Math.Ln(number2));
+				Numbers.Number number6 = number3;
+				Numbers.Number number7 = number6;
+				return number6;
+			}
+		}
+		public static Numbers.Number Gamma(Numbers.Number x)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number number2 = new Numbers.Number(0);
+			Numbers.Number number3 = new Numbers.Number(0);
+			Numbers.Number number4 = new Numbers.Number(0);
+			if (x.IsFinite())
+			{
+				if (Numbers.op_GreaterThan(x, 0d))
+				{
+					number2 = Numbers.op_Division(Math.Exp(Math.LnGammaFn(Numbers.op_Addition(1, x))), x);
+				}
+				else
+				{
+					// For x <= 0 the reflection formula Gamma(x) = pi / (sin(pi x) * Gamma(1 - x))
+					// is used; a sine that compares equal to zero marks a pole and gives
+					// +Infinity.
+					number = Math.Sin(Numbers.op_Multiply(Math.Pi, x));
+					if (Numbers.op_Equality(number, 0d))
+					{
+						number2 = Numbers.PositiveInfinity;
+					}
+					else
+					{
+						// Numbers equality may treat 0 and -0 alike, in which case the check above
+						// already catches a negative zero and this branch is never taken.
+						if (Numbers.op_Equality(number, -0d))
+						{
+							number2 = Numbers.NegativeInfinity;
+						}
+						else
+						{
+							number2 = Numbers.op_Division(Math.Pi, Numbers.op_Multiply(number, Math.Exp(Math.LnGammaFn(Numbers.op_Subtraction(1, x)))));
+						}
+					}
+				}
+			}
+			else
+			{
+				number2 = x.IsPositiveInfinity() ? Numbers.PositiveInfinity : Numbers.NaN;
+			}
+			Math.LogAWarning(x, number2, "Gamma");
+			Numbers.Number number5 = number2;
+			Numbers.Number number6 = number5;
+			return number5;
+		}
+		public static Numbers.Number Beta(Numbers.Number x, Numbers.Number y)
+		{
+			Numbers.Number number = new Numbers.Number(0);
+			// Computed in logarithms so that large Gamma values do not overflow; a negative Gamma
+			// value gives NaN from Ln, so the result is valid only where all three Gamma values
+			// are positive.
+			number = Math.Exp(Numbers.op_Subtraction(Numbers.op_Addition(Math.Ln(Math.Gamma(x)), Math.Ln(Math.Gamma(y))), Math.Ln(Math.Gamma(Numbers.op_Addition(x, y)))));
+			Math.LogAWarning2(x, y, number, "Beta");
+			Numbers.Number number2 = number;
+			Numbers.Number number3 = number2;
+			return number2;
+		}
+		static Math()
+		{
+			Math.lanczos = new Numbers.Number[11];
+			Math.lanczosGamma = new Numbers.Number(0);
+			Math.lnTwoRootEOnPi = new Numbers.Number(0);
+			Math.nearInfinity = new Numbers.Number(0);
+			Math.E = new Numbers.Number(0);
+			Math.Pi = new Numbers.Number(0);
+			// Every coefficient starts at 1 and is overwritten below; the table must keep eleven
+			// entries to match the loop bound in LnGammaFn.
+			for (int i = 0; i < 11; i = checked(i + 1))
+			{
+				Math.lanczos[i] = new Numbers.Number(1);
+			}
+			Numbers.op_Assign(ref Math.E, 2.7182818284590451d);
+			Numbers.op_Assign(ref Math.Pi, 3.1415926535897931d);
+			Math.zero = double.Parse("0.0E+0");
+			Math.one = double.Parse("1.0E+0");
+			Math.maxIterations = 1000;
+			Math.lnTwoRootEOnPi = Math.Ln(Numbers.op_Multiply(2, Math.Sqrt(Numbers.op_Division(Math.E, Math.Pi))));
+			// The square root of the largest number keeps x*x finite; ArcSinh and ArcCosh return
+			// +Infinity at or above it.
+			Math.nearInfinity = Math.Sqrt(Numbers.MaximumPositiveNumber);
+			// One shared generator seeded from the clock; System.Random is not thread-safe, so
+			// concurrent calls to Random can corrupt its state.
+			Math.randomGenerator = new System.Random();
+			Numbers.op_Assign(ref Math.lanczosGamma, "1.0900511E+1");
+			Numbers.op_Assign(ref Math.lanczos[0], 2.4857408913875359E-05d);
+			Numbers.op_Assign(ref Math.lanczos[1], 1.0514237858172201d);
+			Numbers.op_Assign(ref Math.lanczos[2], -3.4568709722201619d);
+			Numbers.op_Assign(ref Math.lanczos[3], 4.5122770946689482d);
+			Numbers.op_Assign(ref Math.lanczos[4], -2.9828522532357669d);
+			Numbers.op_Assign(ref Math.lanczos[5], 1.0563971157712669d);
+			Numbers.op_Assign(ref Math.lanczos[6], -0.19542877319164589d);
+			Numbers.op_Assign(ref Math.lanczos[7], 0.017097054340444119d);
+			Numbers.op_Assign(ref Math.lanczos[8], -0.00057192611740430578d);
+			Numbers.op_Assign(ref Math.lanczos[9], 4.6339947335990561E-06d);
+			Numbers.op_Assign(ref Math.lanczos[10], -2.7199490848860769E-09d);
+		}
+		public static void _empty()
+		{
+		}
+		private Math()
+		{
+		}
+	}
+}

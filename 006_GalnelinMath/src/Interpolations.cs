@@ -1,0 +1,24 @@
+using System;
+using Galnelin.Data;
+using Galnelin.Core;
+using Galnelin.Core.Numbers;
+using Galnelin.Core.Arrays;
+using Galnelin.Core.Matrices;
+using Galnelin.Math;
+
+namespace Galnelin.Math {
+
+/// <summary>
+/// Holds no members; the private constructor blocks instances.
+/// </summary>
+public sealed class Interpolations {
+  private Interpolations() {
+  }
+
+  static Interpolations() {
+  }
+
+  public static void _empty() {
+  }
+}
+}

@@ -1,0 +1,178 @@
+using Galnelin.Data;
+using Galnelin.Core;
+using Galnelin.Core.Numbers;
+using Galnelin.Core.Arrays;
+using Galnelin.Core.Matrices;
+using Galnelin.Math;
+
+namespace Galnelin.Math {
+
+public sealed partial class NewtonRaphson {
+  /// <summary>
+  /// BMatrix, Datum and Model take a 1-based point index, as MomentOfResiduals uses it.
+  /// </summary>
+  public delegate Matrix BMatrix(int _p01, Array _p11);
+  public delegate void Datum(int _p01, ref Number _p11, ref Array _p21);
+  public delegate Matrix GMatrix(Matrix _p01);
+  public delegate Number MeritFn(Array _p01);
+  public delegate void Model(Array _p01, Number _p11, ref Array _p21);
+
+  private NewtonRaphson() {
+  }
+
+  static NewtonRaphson() {
+  }
+
+  public static void _empty() {
+  }
+
+  [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+  public partial struct Marquardt {
+    /// <summary>
+    /// The int argument only allows a struct constructor; it is not used.
+    /// </summary>
+    public Marquardt([System.Runtime.InteropServices.In] int _fict) {
+      lambda = new Number(0);
+      nu = new Number(0);
+      // History has room for steps 0 to 100; Statistics reads up to index steps, so steps must
+      // stay at 100 or below.
+      objFnHist = new Number[101];
+      repeatedSteps = 0;
+      steps = 0;
+      Initialize();
+    }
+
+    /// <summary>
+    /// Sums the outer products r·rᵀ of the residual vectors for points 1 to n. The first point
+    /// seeds the result, so n must be at least 1.
+    /// </summary>
+    private Matrix MomentOfResiduals (int n, Datum data, Array parameters, Model model) {
+      int i;
+      Matrix result = new Matrix(0);
+      Array r = new Array(0);
+      Array.op_Assign(ref r, ResidualVector(1, data, parameters, model));
+      Matrix.op_Assign(ref result, Matrix.VectorProduct(r, r));
+      for (i = 2; i <= n; i++) {
+        Array.op_Assign(ref r, ResidualVector(i, data, parameters, model));
+        result.IncBy(Matrix.VectorProduct(r, r));
+      }
+      Matrix d1 = result;
+      Matrix dr = d1;
+      return d1;
+    }
+
+    /// <summary>
+    /// The damping starts at lambda 0.01 with factor nu 10, and the counters and history are
+    /// cleared.
+    /// </summary>
+    public void Initialize() {
+      lambda.Set(0.01);
+      nu.Set(10);
+      steps = 0;
+      repeatedSteps = 0;
+      int i;
+      for (i = 0; i <= 100; i++) {
+        Number.op_Assign(ref objFnHist[i], 0);
+      }
+    }
+
+    /// <summary>
+    /// Writes the step count, the repeat count and one line per step from 0 to steps. Padding
+    /// narrows as the index gains digits so the columns line up.
+    /// </summary>
+    public void Statistics(System.IO.StreamWriter sw) {
+      int i, r, c;
+      Number objFn = new Number(0);
+      c = steps;
+      string s = "It took  " + c;
+      s += " iteration steps";
+      sw.WriteLine(s);
+      c = repeatedSteps;
+      s = "of which " + c;
+      s += " were repeats.";
+      sw.WriteLine(s);
+      s = "The objective function history was:";
+      sw.WriteLine(s);
+      s = "step   objective function";
+      sw.WriteLine(s);
+      sw.Flush();
+      // With 9 steps or fewer a single block is written; past that, steps 10 to 99 and then from
+      // 100 are written separately.
+      if (steps > 9) {
+        for (i = 0; i <= 9; i++) {
+          c = i;
+          s = "   " + c + "     ";
+          objFn = objFnHist[i];
+          s += objFn.Typeset();
+          sw.WriteLine(s);
+        }
+        sw.Flush();
+        if (steps > 99) {
+          r = 0;
+          for (i = 10; i <= 99; i++) {
+            c = i;
+            s = "  " + c + "     ";
+            objFn = objFnHist[i];
+            s += objFn.Typeset();
+            sw.WriteLine(s);
+            r++;
+            // For long histories the writer is flushed every ten lines.
+            if (r == 10) {
+              r = 0;
+              sw.Flush();
+            }
+          }
+          for (i = 100; i <= steps; i++) {
+            c = i;
+            s = " " + c + "     ";
+            objFn = objFnHist[i];
+            s += objFn.Typeset();
+            sw.WriteLine(s);
+            r++;
+            if (r == 10) {
+              r = 0;
+              sw.Flush();
+            }
+          }
+        } else {
+          r = 0;
+          for (i = 10; i <= steps; i++) {
+            c = i;
+            s = "  " + c + "     ";
+            objFn = objFnHist[i];
+            s += objFn.Typeset();
+            sw.WriteLine(s);
+            r++;
+            if (r == 10) {
+              r = 0;
+              sw.Flush();
+            }
+          }
+        }
+      } else {
+        for (i = 0; i <= steps; i++) {
+          c = i;
+          s = "   " + c + "     ";
+          objFn = objFnHist[i];
+          s += objFn.Typeset();
+          sw.WriteLine(s);
+        }
+        sw.Flush();
+      }
+    }
+
+    /// <summary>
+    /// Nullify is the same as a full reset through Initialize.
+    /// </summary>
+    public void Nullify() {
+      Initialize();
+    }
+
+    private Number lambda;
+    private Number nu;
+    private Number[] objFnHist;
+    private int repeatedSteps;
+    private int steps;
+  }
+}
+}
