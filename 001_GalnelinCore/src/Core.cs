@@ -271,7 +271,7 @@ namespace Galnelin.Core
 		public sealed class ArcTanhA : EvaluateSeries
 		{
 			private bool eos_default;
-			public bool d
+			public bool eos
 			{
 				get
 				{
@@ -283,6 +283,26 @@ namespace Galnelin.Core
 					this.eos_default = value;
 				}
 			}
+			/// <summary>
+			/// Numerator coefficients: 1 for n = 1, then -(n - 1)^2 * x^2; once n passes
+			/// maxIterations it sets eos, which makes ContinuedFraction stop.
+			/// </summary>
+			public Numbers.Number GetCoef(int n, Numbers.Number x)
+			{
+				Numbers.Number result = new Numbers.Number(0);
+				result.Set((n == 1) ? 1 : checked(-(n - 1) * (n - 1)));
+				if (n > 1)
+				{
+					result = Numbers.op_Multiply(result, Numbers.op_Multiply(x, x));
+				}
+				if (n > Math.maxIterations)
+				{
+					((EvaluateSeries)this).eos = true;
+				}
+				Numbers.Number result2 = result;
+				Numbers.Number result3 = result2;
+				return result2;
+			}
 			public ArcTanhA()
 			{
 				((EvaluateSeries)this).eos = false;
@@ -291,7 +311,7 @@ namespace Galnelin.Core
 		public sealed class ArcTanhB : EvaluateSeries
 		{
 			private bool eos_default;
-			public bool e
+			public bool eos
 			{
 				get
 				{

@@ -964,8 +964,8 @@ namespace Galnelin.Core
         if ( scaleFactor.GreaterThan(zero) ) {
           for ( row = 0; row <= nbrRows - 1; row++ )
             for ( col = 0; col <= nbrCols - 1; col++ ) {
-              b = m[row, col];
-              m[row, col] = b.Divide(scaleFactor);
+              b = m[row, col].Divide(scaleFactor);
+              m[row, col] = b;
               if ( b.GreaterThan(zero) ) {
                 if ( b.LessThan(Epsilon) ) m[row, col] = zero;
               } else {

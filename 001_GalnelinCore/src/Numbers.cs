@@ -1202,7 +1202,7 @@ public sealed class Numbers {
       // Dividing by two never reaches an infinity or NaN, so CheckFinite only guards this loop.
       s = CheckFinite(s / two);
       sum = one + s;
-    } while (sum.CompareTo(one) == 0);
+    } while (sum.CompareTo(one) != 0);
     s = two * s;
     return s;
   }

@@ -60,6 +60,7 @@ namespace Galnelin.Data {
 			while (index <= size) {
 				datum = ((Datum)((Datum)this.dataClone).Clone());
 				((Datum)datum).Load(br);
+				key.Initialize();
 				key.Load(br);
 				this.Insert(datum, key, ref success);
 				index++;

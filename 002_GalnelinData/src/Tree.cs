@@ -123,6 +123,7 @@ namespace Galnelin.Data {
 			while (index <= size) {
 				datum = ((Datum)((Datum)this.dataClone).Clone());
 				((Datum)datum).Load(br);
+				key.Initialize();
 				key.Load(br);
 				this.Insert(datum, key, ref success);
 				index++;
@@ -368,6 +369,105 @@ namespace Galnelin.Data {
 		}
 
 		/// <summary>
+		/// The left subtree grew taller; a node already slanting left is rotated back to level.
+		/// </summary>
+		private void GrowLeft (ref TreeNode node, ref bool htChanged) {
+			if (node.balance == TreeNode.Balance.slantRight) {
+				node.balance = TreeNode.Balance.level;
+				htChanged = false;
+			}
+			else if (node.balance == TreeNode.Balance.level) {
+				node.balance = TreeNode.Balance.slantLeft;
+			}
+			else {
+				if (node.left.balance == TreeNode.Balance.slantLeft) {
+					this.SingleLL(ref node);
+					node.right.balance = TreeNode.Balance.level;
+				}
+				else {
+					this.DoubleLR(ref node);
+				};
+				node.balance = TreeNode.Balance.level;
+				htChanged = false;
+			};
+		}
+
+		private void GrowRight (ref TreeNode node, ref bool htChanged) {
+			if (node.balance == TreeNode.Balance.slantLeft) {
+				node.balance = TreeNode.Balance.level;
+				htChanged = false;
+			}
+			else if (node.balance == TreeNode.Balance.level) {
+				node.balance = TreeNode.Balance.slantRight;
+			}
+			else {
+				if (node.right.balance == TreeNode.Balance.slantRight) {
+					this.SingleRR(ref node);
+					node.left.balance = TreeNode.Balance.level;
+				}
+				else {
+					this.DoubleRL(ref node);
+				};
+				node.balance = TreeNode.Balance.level;
+				htChanged = false;
+			};
+		}
+
+		/// <summary>
+		/// The left subtree got shorter; a node already slanting right is rotated. A level right
+		/// child leaves the subtree's height as it was.
+		/// </summary>
+		private void ShrinkLeft (ref TreeNode node, ref bool htChanged) {
+			if (node.balance == TreeNode.Balance.slantLeft) {
+				node.balance = TreeNode.Balance.level;
+			}
+			else if (node.balance == TreeNode.Balance.level) {
+				node.balance = TreeNode.Balance.slantRight;
+				htChanged = false;
+			}
+			else if (node.right.balance != TreeNode.Balance.slantLeft) {
+				this.SingleRR(ref node);
+				if (node.balance == TreeNode.Balance.level) {
+					node.balance = TreeNode.Balance.slantLeft;
+					node.left.balance = TreeNode.Balance.slantRight;
+					htChanged = false;
+				}
+				else {
+					node.balance = TreeNode.Balance.level;
+					node.left.balance = TreeNode.Balance.level;
+				};
+			}
+			else {
+				this.DoubleRL(ref node);
+			};
+		}
+
+		private void ShrinkRight (ref TreeNode node, ref bool htChanged) {
+			if (node.balance == TreeNode.Balance.slantRight) {
+				node.balance = TreeNode.Balance.level;
+			}
+			else if (node.balance == TreeNode.Balance.level) {
+				node.balance = TreeNode.Balance.slantLeft;
+				htChanged = false;
+			}
+			else if (node.left.balance != TreeNode.Balance.slantRight) {
+				this.SingleLL(ref node);
+				if (node.balance == TreeNode.Balance.level) {
+					node.balance = TreeNode.Balance.slantRight;
+					node.right.balance = TreeNode.Balance.slantLeft;
+					htChanged = false;
+				}
+				else {
+					node.balance = TreeNode.Balance.level;
+					node.right.balance = TreeNode.Balance.level;
+				};
+			}
+			else {
+				this.DoubleLR(ref node);
+			};
+		}
+
+		/// <summary>
 		/// Walks to the rightmost node under swapNode, moves its key and data into delNode, and
 		/// splices it out by its left child. Heights shrink on the way back.
 		/// </summary>
@@ -379,9 +479,12 @@ namespace Galnelin.Data {
 				};
 			}
 			else {
+				object removed = delNode.data;
 				delNode.key.Initialize();
 				delNode.key = swapNode.key;
 				delNode.data = swapNode.data;
+				swapNode.data = removed;
+				delNode = swapNode;
 				swapNode = swapNode.left;
 				htChanged = true;
 			};

@@ -1,8 +1,8 @@
 using Galnelin.Data;
 using Galnelin.Core;
-using Galnelin.Core.Numbers;
-using Galnelin.Core.Arrays;
-using Galnelin.Core.Matrices;
+using static Galnelin.Core.Numbers;
+using static Galnelin.Core.Arrays;
+using static Galnelin.Core.Matrices;
 using Galnelin.Math;
 
 namespace Galnelin.Math {
@@ -36,19 +36,19 @@ public sealed class Integrals {
       nodes = 8;
       // The working node and weight arrays take the tables of the chosen rule; nodes is set to
       // match their size.
-      Array.op_Assign(ref node, node8);
-      Array.op_Assign(ref wgtGauss, wgtGauss4);
-      Array.op_Assign(ref wgtKronrod, wgtKronrod8);
+      Arrays.op_Assign(ref node, node8);
+      Arrays.op_Assign(ref wgtGauss, wgtGauss4);
+      Arrays.op_Assign(ref wgtKronrod, wgtKronrod8);
     } else if (acc == Accuracy.fine) {
       nodes = 31;
-      Array.op_Assign(ref node, node31);
-      Array.op_Assign(ref wgtGauss, wgtGauss15);
-      Array.op_Assign(ref wgtKronrod, wgtKronrod31);
+      Arrays.op_Assign(ref node, node31);
+      Arrays.op_Assign(ref wgtGauss, wgtGauss15);
+      Arrays.op_Assign(ref wgtKronrod, wgtKronrod31);
     } else {
       nodes = 16;
-      Array.op_Assign(ref node, node16);
-      Array.op_Assign(ref wgtGauss, wgtGauss8);
-      Array.op_Assign(ref wgtKronrod, wgtKronrod16);
+      Arrays.op_Assign(ref node, node16);
+      Arrays.op_Assign(ref wgtGauss, wgtGauss8);
+      Arrays.op_Assign(ref wgtKronrod, wgtKronrod16);
     }
   }
 
@@ -151,10 +151,10 @@ public sealed class Integrals {
     public object Clone() {
       DatumArray d0 = new DatumArray();
       // The bounds are set by value into the new record; only error and soln go through Clone.
-      d0.a.Set(a);
-      d0.b.Set(b);
-      Array.op_Assign(ref d0.error, error.Clone());
-      Array.op_Assign(ref d0.soln, soln.Clone());
+      d0.a.Set(a.Get());
+      d0.b.Set(b.Get());
+      Arrays.op_Assign(ref d0.error, error.Clone());
+      Arrays.op_Assign(ref d0.soln, soln.Clone());
       object d1 = d0;
       object d2 = d1;
       object d3 = d2;
@@ -163,11 +163,11 @@ public sealed class Integrals {
 
     public object Copy() {
       DatumArray d0 = new DatumArray();
-      d0.a.Set(a);
-      d0.b.Set(b);
+      d0.a.Set(a.Get());
+      d0.b.Set(b.Get());
       // Copy passes deepCopy so the array contents are duplicated too.
-      Array.op_Assign(ref d0.error, error.Copy(Array.deepCopy));
-      Array.op_Assign(ref d0.soln, soln.Copy(Array.deepCopy));
+      Arrays.op_Assign(ref d0.error, error.Copy(Arrays.deepCopy));
+      Arrays.op_Assign(ref d0.soln, soln.Copy(Arrays.deepCopy));
       object d1 = d0;
       object d2 = d1;
       object d3 = d2;
@@ -223,10 +223,10 @@ public sealed class Integrals {
   public sealed class DatumMatrix:Galnelin.Data.Datum, Galnelin.Data.Object {
     public object Clone() {
       DatumMatrix d0 = new DatumMatrix();
-      d0.a.Set(a);
-      d0.b.Set(b);
-      Matrix.op_Assign(ref d0.error, error.Clone());
-      Matrix.op_Assign(ref d0.soln, soln.Clone());
+      d0.a.Set(a.Get());
+      d0.b.Set(b.Get());
+      Matrices.op_Assign(ref d0.error, error.Clone());
+      Matrices.op_Assign(ref d0.soln, soln.Clone());
       object d1 = d0;
       object d2 = d1;
       object d3 = d2;
@@ -235,10 +235,10 @@ public sealed class Integrals {
 
     public object Copy() {
       DatumMatrix d0 = new DatumMatrix();
-      d0.a.Set(a);
-      d0.b.Set(b);
-      Matrix.op_Assign(ref d0.error, error.Copy(Matrix.deepCopy));
-      Matrix.op_Assign(ref d0.soln, soln.Copy(Matrix.deepCopy));
+      d0.a.Set(a.Get());
+      d0.b.Set(b.Get());
+      Matrices.op_Assign(ref d0.error, error.Copy(Matrices.deepCopy));
+      Matrices.op_Assign(ref d0.soln, soln.Copy(Matrices.deepCopy));
       object d1 = d0;
       object d2 = d1;
       object d3 = d2;

@@ -1,8 +1,8 @@
 using Galnelin.Data;
 using Galnelin.Core;
-using Galnelin.Core.Numbers;
-using Galnelin.Core.Arrays;
-using Galnelin.Core.Matrices;
+using static Galnelin.Core.Numbers;
+using static Galnelin.Core.Arrays;
+using static Galnelin.Core.Matrices;
 using Galnelin.Math;
 
 namespace Galnelin.Math {
@@ -50,14 +50,27 @@ public sealed partial class NewtonRaphson {
       int i;
       Matrix result = new Matrix(0);
       Array r = new Array(0);
-      Array.op_Assign(ref r, ResidualVector(1, data, parameters, model));
-      Matrix.op_Assign(ref result, Matrix.VectorProduct(r, r));
+      Arrays.op_Assign(ref r, ResidualVector(1, data, parameters, model));
+      Matrices.op_Assign(ref result, Matrices.VectorProduct(r, r));
       for (i = 2; i <= n; i++) {
-        Array.op_Assign(ref r, ResidualVector(i, data, parameters, model));
-        result.IncBy(Matrix.VectorProduct(r, r));
+        Arrays.op_Assign(ref r, ResidualVector(i, data, parameters, model));
+        result.IncBy(Matrices.VectorProduct(r, r));
       }
       Matrix d1 = result;
       Matrix dr = d1;
+      return d1;
+    }
+
+    /// <summary>
+    /// The residual at point i: the measured response less the model's response at that x.
+    /// </summary>
+    private Array ResidualVector (int i, Datum data, Array parameters, Model model) {
+      Number x = new Number(0);
+      Array y = new Array(0);
+      Array yModel = new Array(0);
+      data(i, ref x, ref y);
+      model(parameters, x, ref yModel);
+      Array d1 = Arrays.op_Subtraction(y, yModel);
       return d1;
     }
 
@@ -72,7 +85,7 @@ public sealed partial class NewtonRaphson {
       repeatedSteps = 0;
       int i;
       for (i = 0; i <= 100; i++) {
-        Number.op_Assign(ref objFnHist[i], 0);
+        Numbers.op_Assign(ref objFnHist[i], 0);
       }
     }
 

@@ -1,8 +1,8 @@
 using Galnelin.Data;
 using Galnelin.Core;
-using Galnelin.Core.Numbers;
-using Galnelin.Core.Arrays;
-using Galnelin.Core.Matrices;
+using static Galnelin.Core.Numbers;
+using static Galnelin.Core.Arrays;
+using static Galnelin.Core.Matrices;
 using Galnelin.Math;
 
 namespace Galnelin.Math {

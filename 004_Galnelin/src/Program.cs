@@ -1,0 +1,1 @@
+return Galnelin.Main.Execute();

@@ -1,0 +1,30 @@
+using System.IO;
+using Galnelin.Core;
+using Xunit;
+
+// Log is one static writer, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Galnelin.Tests
+{
+	static class Support
+	{
+		// Starts a fresh log in a folder of the test's own and returns a reader of it.
+		public static string OpenLog()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "galnelin-tests");
+			Directory.CreateDirectory(dir);
+			Log.Open(dir);
+			return Path.Combine(dir, "logFile.txt");
+		}
+
+		public static string Read(string path)
+		{
+			using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (var sr = new StreamReader(fs))
+				return sr.ReadToEnd();
+		}
+
+		public static Numbers.Number N(double x) => Numbers.Real64ToNumber(x);
+	}
+}
