@@ -267,30 +267,29 @@ namespace Galnelin.Tests
 		[Fact]
 		public void StoreAndLoadRoundTripThroughDataFiles()
 		{
-			BinaryWriter bw = null;
-			DataFiles.OpenWriter("core", ref bw);
-			N(-2.5).Store(bw);
-			V(1, 2, 3).Store(bw);
-			M(new double[,] { { 1, 2 }, { 3, 4 }, { 5, 6 } }).Store(bw);
-			B(true, false).Store(bw);
 			var bm = new Core.Boolean.Matrix(0);
 			bm.Initialize(1, 2);
 			bm[1, 2] = true;
-			bm.Store(bw);
-			DataFiles.CloseWriter(bw);
-			BinaryReader br = null;
-			DataFiles.OpenReader("core", ref br);
 			Number x = N(0);
-			x.Load(br);
 			var v = new Arrays.Array(0);
-			v.Load(br);
 			var m = new Matrices.Matrix(0);
-			m.Load(br);
 			var b = new Core.Boolean.Array(0);
-			b.Load(br);
 			var c = new Core.Boolean.Matrix(0);
-			c.Load(br);
-			DataFiles.CloseReader(br);
+			WriteThenRead("core", bw =>
+			{
+				N(-2.5).Store(bw);
+				V(1, 2, 3).Store(bw);
+				M(new double[,] { { 1, 2 }, { 3, 4 }, { 5, 6 } }).Store(bw);
+				B(true, false).Store(bw);
+				bm.Store(bw);
+			}, br =>
+			{
+				x.Load(br);
+				v.Load(br);
+				m.Load(br);
+				b.Load(br);
+				c.Load(br);
+			});
 			Assert.Equal(-2.5, x.Get());
 			Assert.Equal(new[] { 1.0, 2, 3 }, D(v));
 			Assert.True(Matrices.op_Equality(m, M(new double[,] { { 1, 2 }, { 3, 4 }, { 5, 6 } })));

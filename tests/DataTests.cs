@@ -30,14 +30,7 @@ namespace Galnelin.Tests
 		static T RoundTrip<T>(Datum store, T into) where T : Structure
 		{
 			into.Configure(new Integrals.Datum());
-			BinaryWriter bw = null;
-			DataFiles.OpenWriter("container", ref bw);
-			store.Store(bw);
-			DataFiles.CloseWriter(bw);
-			BinaryReader br = null;
-			DataFiles.OpenReader("container", ref br);
-			into.Load(br);
-			DataFiles.CloseReader(br);
+			WriteThenRead("container", store.Store, into.Load);
 			return into;
 		}
 
@@ -57,15 +50,8 @@ namespace Galnelin.Tests
 			var big = new Keys.Key(0);
 			Keys.op_Assign(ref big, ulong.MaxValue);
 			Assert.Equal(long.MinValue, big.Get());
-			BinaryWriter bw = null;
-			DataFiles.OpenWriter("key", ref bw);
-			k.Store(bw);
-			DataFiles.CloseWriter(bw);
-			BinaryReader br = null;
-			DataFiles.OpenReader("key", ref br);
 			var back = new Keys.Key(0);
-			back.Load(br);
-			DataFiles.CloseReader(br);
+			WriteThenRead("key", k.Store, br => back.Load(br));
 			Assert.True(Keys.op_Equality(back, k));
 		}
 

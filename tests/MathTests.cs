@@ -3,6 +3,7 @@ using Galnelin.Core;
 using Galnelin.Data;
 using Galnelin.Math;
 using Xunit;
+using static Galnelin.Tests.Support;
 
 namespace Galnelin.Tests
 {
@@ -28,20 +29,11 @@ namespace Galnelin.Tests
 			v.soln = Arrays.ArrayReal64ToArray(new double[] { 5, 6 });
 			var q = new Queue();
 			q.Push(v);
-			BinaryWriter bw = null;
-			DataFiles.OpenWriter("records", ref bw);
-			s.Store(bw);
-			q.Store(bw);
-			DataFiles.CloseWriter(bw);
 			var s2 = new Stack();
 			s2.Configure(new Integrals.DatumMatrix());
 			var q2 = new Queue();
 			q2.Configure(new Integrals.DatumArray());
-			BinaryReader br = null;
-			DataFiles.OpenReader("records", ref br);
-			s2.Load(br);
-			q2.Load(br);
-			DataFiles.CloseReader(br);
+			WriteThenRead("records", bw => { s.Store(bw); q.Store(bw); }, br => { s2.Load(br); q2.Load(br); });
 			var m = (Integrals.DatumMatrix)s2.Pop();
 			Assert.Equal((1.0, 2.0), (m.a.Get(), m.b.Get()));
 			Assert.True(Matrices.op_Equality(m.soln, copy.soln));

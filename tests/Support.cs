@@ -25,6 +25,19 @@ namespace Galnelin.Tests
 				return sr.ReadToEnd();
 		}
 
+		// Writes a data file through DataFiles, then reads it back.
+		public static void WriteThenRead(string name, System.Action<BinaryWriter> write, System.Action<BinaryReader> read)
+		{
+			BinaryWriter bw = null;
+			DataFiles.OpenWriter(name, ref bw);
+			write(bw);
+			DataFiles.CloseWriter(bw);
+			BinaryReader br = null;
+			DataFiles.OpenReader(name, ref br);
+			read(br);
+			DataFiles.CloseReader(br);
+		}
+
 		public static Numbers.Number N(double x) => Numbers.Real64ToNumber(x);
 	}
 }
