@@ -469,7 +469,8 @@ namespace Galnelin.Data {
 
 		/// <summary>
 		/// Walks to the rightmost node under swapNode, moves its key and data into delNode, and
-		/// splices it out by its left child. Heights shrink on the way back.
+		/// splices it out by its left child. The removed item goes with the spliced node, which
+		/// delNode then names, so Delete nullifies it. Heights shrink on the way back.
 		/// </summary>
 		private void Extract (ref TreeNode delNode, ref TreeNode swapNode, ref bool htChanged) {
 			if (swapNode.right != null) {

@@ -7,14 +7,11 @@ using System;
 
 namespace Galnelin.RTL
 {
-	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
+	// Marks a module or an object; the kind is only named, nothing reads it.
 	public sealed class GalnelinAttribute : Attribute
 	{
-		public readonly string kind;
-
 		public GalnelinAttribute(string kind)
 		{
-			this.kind = kind;
 		}
 	}
 
@@ -46,7 +43,7 @@ namespace Galnelin.RTL
 	{
 		public readonly int returnCode;
 
-		public Halt(long returnCode, int line, int column) : base("halt " + returnCode + " at line " + line)
+		public Halt(long returnCode, int line, int column)
 		{
 			this.returnCode = (int)returnCode;
 		}
