@@ -202,6 +202,7 @@ namespace Galnelin.Tests
 			n = M(new double[,] { { 1e-17, 1e-20 } });
 			n.Normalize(ref scale);
 			Assert.Equal(0.001, n[1, 2].Get(), 15);
+			Assert.True(n.IsARowVector() && !n.IsAColumnVector());
 		}
 
 		[Fact]
@@ -262,6 +263,11 @@ namespace Galnelin.Tests
 			Assert.True(n[1, 1] && !n[1, 2]);
 			Assert.True(Core.Boolean.op_Equality(Core.Boolean.op_LogicalOr(m, n), Core.Boolean.op_Negation(m.And(n))));
 			Assert.False(m.Equals(n));
+			string log = OpenLog();
+			p[0] = true;
+			m[3, 1] = true;
+			Assert.True(p.Equals(B(true, true, false)) && !m[1, 1]);
+			Assert.Equal(2, Read(log).Split("WARNING 013").Length - 1);
 		}
 
 		[Fact]

@@ -146,6 +146,9 @@ namespace Galnelin.Tests
 			Assert.Equal(new[] { 2.0, 30, 4 }, Walk(back));
 			back.Home();
 			Assert.Equal(2, back.GetKey().Get());
+			WriteThenRead("container", new List().Store, back.Load);
+			back.Find(K(2), ref ok);
+			Assert.False(ok);
 		}
 
 		[Fact]
@@ -260,6 +263,9 @@ namespace Galnelin.Tests
 			Tree back = RoundTrip(t, (Tree)t.Clone());
 			Assert.Equal(new long[] { 1, 2, 3, 4 }, InOrder(back, out int depth));
 			Assert.Equal(3, depth);
+			WriteThenRead("container", new Tree().Store, back.Load);
+			back.Find(K(2), ref ok);
+			Assert.False(ok);
 		}
 	}
 }

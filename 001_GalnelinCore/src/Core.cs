@@ -777,13 +777,13 @@ namespace Galnelin.Core
 				else if (Numbers.op_LessThan(x, Math.nearInfinity))
 				{
 					// sqrt(x)*sqrt(x + 1/x) equals sqrt(x^2 + 1) without forming x^2, which
-					// overflows near nearInfinity; at or beyond nearInfinity the result is
-					// +Infinity.
+					// overflows near nearInfinity; at or beyond nearInfinity x^2 + 1 is x^2, so
+					// the result is ln(x) + ln(2).
 					number = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Addition(x, Numbers.op_Division(1, x))))));
 				}
 				else
 				{
-					number = Numbers.PositiveInfinity;
+					number = Numbers.op_Addition(Math.Ln(x), Math.Ln(Numbers.Int32ToNumber(2)));
 				}
 			}
 			else if (x.IsPositiveInfinity())
@@ -822,7 +822,7 @@ namespace Galnelin.Core
 				}
 				else
 				{
-					number = Numbers.PositiveInfinity;
+					number = Numbers.op_Addition(Math.Ln(x), Math.Ln(Numbers.Int32ToNumber(2)));
 				}
 			}
 			else if (x.IsPositiveInfinity())
@@ -1007,8 +1007,8 @@ namespace Galnelin.Core
 			Math.one = double.Parse("1.0E+0");
 			Math.maxIterations = 1000;
 			Math.lnTwoRootEOnPi = Math.Ln(Numbers.op_Multiply(2, Math.Sqrt(Numbers.op_Division(Math.E, Math.Pi))));
-			// The square root of the largest number keeps x*x finite; ArcSinh and ArcCosh return
-			// +Infinity at or above it.
+			// The square root of the largest number keeps x*x finite; ArcSinh and ArcCosh take
+			// ln(x) + ln(2) at or above it.
 			Math.nearInfinity = Math.Sqrt(Numbers.MaximumPositiveNumber);
 			// One shared generator seeded from the clock; System.Random is not thread-safe, so
 			// concurrent calls to Random can corrupt its state.

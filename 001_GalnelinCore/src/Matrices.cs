@@ -499,12 +499,12 @@ namespace Galnelin.Core
       }
       public bool IsARowVector()
       {
-        bool r = ( Columns() == 1 );
+        bool r = ( Rows() == 1 );
         return r;
       }
       public bool IsAColumnVector()
       {
-        bool r = ( Rows() == 1 );
+        bool r = ( Columns() == 1 );
         return r;
       }
       public bool IsANumber()

@@ -1309,8 +1309,8 @@ public struct Number {
   /// ignored.
   /// </summary>
   public void Parse(String s) {
-    // The token is gathered here, so it holds at most 36 characters.
-    char[] buffer = new char[36];
+    // The token is gathered here; it is never longer than s.
+    char[] buffer = new char[s.Length+1];
     // Two spare slots stay '\0'. The copy loop further down stops at the first '\0', so these
     // slots end the token.
     char[] A = new char[s.Length+2];
@@ -1328,7 +1328,7 @@ public struct Number {
       buffer[j] = A[n];
       j += 1;
       n += 1;
-      if (A[n] == ' ' || n == s.Length)
+      if (A[n] == ' ' || n >= s.Length)
       {
         break;
       }
@@ -1570,7 +1570,7 @@ public struct Number {
       }
       // A difference of 0 is the only one that fails this test, for the same reason given in
       // Equals.
-      if (xy.CompareTo(double.Epsilon)>0) {
+      if (xy.CompareTo(double.Epsilon)>=0) {
         c = true;
       } else c = false;
     } else if (IsNaN() || r.IsNaN()) {
@@ -1812,7 +1812,7 @@ public struct Number {
         if (Numbers.zero.CompareTo(x)<0) {
           h.x = Numbers.PositiveInfinity.x;
         } else h.x = Numbers.NegativeInfinity.x;
-      } else h.x = Numbers.CheckFinite(x / r.x);
+      } else h.x = x / r.x;
     } else if (IsNaN() || r.IsNaN()) {
       h.x = Numbers.NaN.x;
     } else if (IsPositiveInfinity()) {
@@ -1868,9 +1868,13 @@ public struct Number {
       // A -inf base gives NaN for every exponent.
       h.x = Numbers.NaN.x;
     } else if (r.IsPositiveInfinity()) {
-      if (Numbers.zero.CompareTo(x)<0) {
+      if (Numbers.one.CompareTo(x)>0 && Numbers.zero.CompareTo(x)<0) {
+        h.x = Numbers.zero;
+      } else if (Numbers.zero.CompareTo(x)<0) {
         h.x = Numbers.PositiveInfinity.x;
       } else h.x = Numbers.NaN.x;
+    } else if (Numbers.one.CompareTo(x)>0 && Numbers.zero.CompareTo(x)<0) {
+      h.x = Numbers.PositiveInfinity.x;
     } else if (Numbers.zero.CompareTo(x)<0) {
       h.x = Numbers.zero;
     } else h.x = Numbers.NaN.x;

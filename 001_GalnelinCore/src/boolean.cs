@@ -153,7 +153,6 @@ public sealed class Boolean
 		  if ( row >= 0 && row < Length( ) ) v[row] = value;
 		  else
 		  { Log.WarningMessage( 13, 21, "Core.Boolean.Array.Set" );
-		    v[row] = false;
 		  }
 		}
 	}			
@@ -377,7 +376,6 @@ public sealed class Boolean
 		  if ( row >= 0 && row < Rows( ) && col >= 0 && col < Columns( ) ) m[row,col] = value;
 		  else 
 		  { Log.WarningMessage( 13, 21, "Core.Boolean.Matrix.Set" );
-			m[row,col] = false;
 		  }
 		}
 	}

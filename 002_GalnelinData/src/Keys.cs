@@ -62,13 +62,12 @@ namespace Galnelin.Data {
             
             /// <summary>
             /// Takes the first space-delimited token after leading spaces and parses it as a signed
-            /// 64-bit integer. Unlike Set, this overwrites a key that is already set. The token
-            /// buffer holds at most 36 characters.
+            /// 64-bit integer. Unlike Set, this overwrites a key that is already set.
             /// </summary>
             public void Parse(string s) {
-                string t = null;
+                string t = "";
                 char[] a;
-                char[] c = new char[36];
+                char[] c = new char[(s.Length + 1)];
                 int n;
                 int len;
                 int max;
@@ -87,7 +86,7 @@ namespace Galnelin.Data {
                     c[len] = a[n];
                     len = (len + 1);
                     n = (n + 1);
-                } while (((a[n] != ' ') && (n != s.Length)));
+                } while (((a[n] != ' ') && (n < s.Length)));
                 a = new char[(len + 1)];
                 max = (len - 1);
                 for (n = 0; (n <= max); n = (n + 1)) {

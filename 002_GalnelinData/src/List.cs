@@ -43,9 +43,9 @@ namespace Galnelin.Data {
 		}
 
 		/// <summary>
-		/// Needs a prototype from an earlier Configure or Insert. Length is zeroed, so the first
-		/// Insert reconfigures and drops the old nodes. Store writes keys in ascending order, so
-		/// each Insert walks to the end and appends.
+		/// Needs a prototype from an earlier Configure or Insert. The old nodes are dropped and
+		/// length is zeroed, so the first Insert reconfigures. Store writes keys in ascending
+		/// order, so each Insert walks to the end and appends.
 		/// </summary>
 		public void Load (BinaryReader br) {
 			object datum;
@@ -55,6 +55,8 @@ namespace Galnelin.Data {
 			bool success = false;
 			key = (new Keys.Key(0));
 			this.length = 0;
+			this.home = null;
+			this.rider = null;
 			size = ((int)(br.ReadInt32()));
 			index = 1;
 			while (index <= size) {
@@ -344,7 +346,7 @@ namespace Galnelin.Data {
 				object copy;
 				if ((this.rider != null) & (datum != null)) {
 					this.Find(key, ref success);
-					if (success == true) {
+					if ((success == true) && this.dataType.Equals((Type)datum.GetType())) {
 						((Datum)this.rider.data).Nullify();
 						copy = ((Datum)((Datum)datum).Copy());
 						this.rider.data = ((Datum)copy);

@@ -106,9 +106,9 @@ namespace Galnelin.Data {
 		}
 
 		/// <summary>
-		/// Needs a prototype from an earlier Configure or Insert. Entries is zeroed, so the first
-		/// Insert reconfigures and clears the old root. Store writes level order, so each node is
-		/// inserted after its parent.
+		/// Needs a prototype from an earlier Configure or Insert. The old root is dropped and
+		/// entries is zeroed, so the first Insert reconfigures. Store writes level order, so each
+		/// node is inserted after its parent.
 		/// </summary>
 		public void Load (BinaryReader br) {
 			object datum;
@@ -118,6 +118,8 @@ namespace Galnelin.Data {
 			bool success = false;
 			key = (new Keys.Key(0));
 			this.entries = 0;
+			this.root = null;
+			this.rider = null;
 			size = ((int)(br.ReadInt32()));
 			index = 1;
 			while (index <= size) {
@@ -684,7 +686,7 @@ namespace Galnelin.Data {
 			object copy;
 			if ((this.rider != null) & (datum != null)) {
 				this.Find(key, ref success);
-				if (success == true) {
+				if ((success == true) && this.dataType.Equals((Type)datum.GetType())) {
 					((Datum)this.rider.data).Nullify();
 					copy = ((Datum)((Datum)datum).Copy());
 					this.rider.data = ((Datum)copy);
