@@ -83,10 +83,7 @@ public sealed class Integrals {
       d0.b = b.Clone();
       d0.error = error.Clone();
       d0.soln = soln.Clone();
-      object d1 = d0;
-      object d2 = d1;
-      object d3 = d2;
-      return d2;
+      return d0;
     }
 
     public object Copy() {
@@ -95,10 +92,7 @@ public sealed class Integrals {
       d0.b = b.Copy();
       d0.error = error.Copy();
       d0.soln = soln.Copy();
-      object d1 = d0;
-      object d2 = d1;
-      object d3 = d2;
-      return d2;
+      return d0;
     }
 
     public Number a;
@@ -155,10 +149,7 @@ public sealed class Integrals {
       d0.b.Set(b.Get());
       Arrays.op_Assign(ref d0.error, error.Clone());
       Arrays.op_Assign(ref d0.soln, soln.Clone());
-      object d1 = d0;
-      object d2 = d1;
-      object d3 = d2;
-      return d2;
+      return d0;
     }
 
     public object Copy() {
@@ -168,10 +159,7 @@ public sealed class Integrals {
       // Copy passes deepCopy so the array contents are duplicated too.
       Arrays.op_Assign(ref d0.error, error.Copy(Arrays.deepCopy));
       Arrays.op_Assign(ref d0.soln, soln.Copy(Arrays.deepCopy));
-      object d1 = d0;
-      object d2 = d1;
-      object d3 = d2;
-      return d2;
+      return d0;
     }
 
     public Number a;
@@ -227,10 +215,7 @@ public sealed class Integrals {
       d0.b.Set(b.Get());
       Matrices.op_Assign(ref d0.error, error.Clone());
       Matrices.op_Assign(ref d0.soln, soln.Clone());
-      object d1 = d0;
-      object d2 = d1;
-      object d3 = d2;
-      return d2;
+      return d0;
     }
 
     public object Copy() {
@@ -239,10 +224,7 @@ public sealed class Integrals {
       d0.b.Set(b.Get());
       Matrices.op_Assign(ref d0.error, error.Copy(Matrices.deepCopy));
       Matrices.op_Assign(ref d0.soln, soln.Copy(Matrices.deepCopy));
-      object d1 = d0;
-      object d2 = d1;
-      object d3 = d2;
-      return d2;
+      return d0;
     }
 
     public Number a;

@@ -56,9 +56,7 @@ public sealed partial class NewtonRaphson {
         Arrays.op_Assign(ref r, ResidualVector(i, data, parameters, model));
         result.IncBy(Matrices.VectorProduct(r, r));
       }
-      Matrix d1 = result;
-      Matrix dr = d1;
-      return d1;
+      return result;
     }
 
     /// <summary>
@@ -70,8 +68,7 @@ public sealed partial class NewtonRaphson {
       Array yModel = new Array(0);
       data(i, ref x, ref y);
       model(parameters, x, ref yModel);
-      Array d1 = Arrays.op_Subtraction(y, yModel);
-      return d1;
+      return Arrays.op_Subtraction(y, yModel);
     }
 
     /// <summary>
