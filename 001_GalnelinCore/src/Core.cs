@@ -1,5 +1,4 @@
 using System;
-using Galnelin.Core;
 namespace Galnelin.Core
 {
 	public sealed class Series
@@ -73,7 +72,7 @@ namespace Galnelin.Core
 					j = Numbers.op_Subtraction(i, 1d);
 					n = Numbers.op_LessThan(j.Magnitude(), tolerance);
 				}
-				while (!((r && n != false) || ((EvaluateSeries)a).eos || ((EvaluateSeries)b).eos || k.IsInfinite()));
+				while (!((r && n) || ((EvaluateSeries)a).eos || ((EvaluateSeries)b).eos || k.IsInfinite()));
 			}
 			else
 			{
@@ -81,9 +80,7 @@ namespace Galnelin.Core
 				// here; logging is left to the callers in Math.
 				k = Numbers.NaN;
 			}
-			Numbers.Number p = k;
-			Numbers.Number q = p;
-			return p;
+			return k;
 		}
 		/// <summary>
 		/// Evaluates a continued fraction of fixed length in which each numerator is a[k]*x; a and
@@ -93,12 +90,12 @@ namespace Galnelin.Core
 		{
 			checked
 			{
-				int n = a.GetLength(0);
-				int n2 = b.GetLength(0);
-				Numbers.Number n3 = new Numbers.Number(0);
-				Numbers.Number n4 = new Numbers.Number(0);
-				Numbers.Number n5 = new Numbers.Number(0);
-				if (n == n2 && x.IsFinite())
+				int lengthA = a.GetLength(0);
+				int lengthB = b.GetLength(0);
+				Numbers.Number c = new Numbers.Number(0);
+				Numbers.Number d = new Numbers.Number(0);
+				Numbers.Number result = new Numbers.Number(0);
+				if (lengthA == lengthB && x.IsFinite())
 				{
 					// This writes tiny into the caller's array b[0] when its magnitude is below
 					// tiny, so the array passed in is changed.
@@ -106,72 +103,68 @@ namespace Galnelin.Core
 					{
 						b[0] = tiny;
 					}
-					n5 = b[0];
-					n3 = n5;
-					Numbers.op_Assign(ref n4, 0d);
+					result = b[0];
+					c = result;
+					Numbers.op_Assign(ref d, 0d);
 					// The do-while runs its body before checking the index, so the arrays need at
 					// least two entries; a length of 1 reads b[1], which is out of range.
-					int n6 = 1;
+					int k = 1;
 					do
 					{
-						n3 = Numbers.op_Addition(b[n6], Numbers.op_Division(Numbers.op_Multiply(a[n6], x), n3));
-						n4 = Numbers.op_Division(1d, Numbers.op_Addition(b[n6], Numbers.op_Multiply(Numbers.op_Multiply(a[n6], x), n4)));
-						n5 = Numbers.op_Multiply(Numbers.op_Multiply(n3, n4), n5);
-						n6++;
+						c = Numbers.op_Addition(b[k], Numbers.op_Division(Numbers.op_Multiply(a[k], x), c));
+						d = Numbers.op_Division(1d, Numbers.op_Addition(b[k], Numbers.op_Multiply(Numbers.op_Multiply(a[k], x), d)));
+						result = Numbers.op_Multiply(Numbers.op_Multiply(c, d), result);
+						k++;
 					}
-					while (n6 != n);
+					while (k != lengthA);
 				}
 				else
 				{
-					n5 = Numbers.NaN;
+					result = Numbers.NaN;
 				}
-				Numbers.Number n7 = n5;
-				Numbers.Number n8 = n7;
-				return n7;
+				return result;
 			}
 		}
 		/// <summary>
-		/// Sums a0 + a1*x + a2*x^2 + ..., where number5 holds x^n and each coefficient comes from
+		/// Sums a0 + a1*x + a2*x^2 + ..., where power holds x^n and each coefficient comes from
 		/// GetCoef; it stops after two consecutive terms below tolerance, on eos, or on overflow.
 		/// </summary>
 		public static Numbers.Number PowerSeries(object a, Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.Number number2 = new Numbers.Number(0);
-			Numbers.Number number3 = new Numbers.Number(0);
-			Numbers.Number number4 = new Numbers.Number(0);
-			Numbers.Number number5 = new Numbers.Number(0);
+			Numbers.Number coef = new Numbers.Number(0);
+			Numbers.Number change = new Numbers.Number(0);
+			Numbers.Number sum = new Numbers.Number(0);
+			Numbers.Number previousSum = new Numbers.Number(0);
+			Numbers.Number power = new Numbers.Number(0);
 			if (a != null && x.IsFinite())
 			{
-				int num = 0;
-				number3 = ((EvaluateSeries)a).GetCoef(num, x);
-				Numbers.op_Assign(ref number5, 1d);
-				bool flag = false;
-				bool flag2;
+				int n = 0;
+				sum = ((EvaluateSeries)a).GetCoef(n, x);
+				Numbers.op_Assign(ref power, 1d);
+				bool converged = false;
+				bool wasConverged;
 				do
 				{
-					number4 = number3;
-					num = checked(num + 1);
-					number = ((EvaluateSeries)a).GetCoef(num, x);
-					number5 = Numbers.op_Multiply(x, number5);
-					number3 = Numbers.op_Addition(number4, Numbers.op_Multiply(number, number5));
-					flag2 = flag;
-					number2 = Numbers.op_Subtraction(number3, number4);
-					flag = Numbers.op_LessThan(number2.Magnitude(), tolerance);
+					previousSum = sum;
+					n = checked(n + 1);
+					coef = ((EvaluateSeries)a).GetCoef(n, x);
+					power = Numbers.op_Multiply(x, power);
+					sum = Numbers.op_Addition(previousSum, Numbers.op_Multiply(coef, power));
+					wasConverged = converged;
+					change = Numbers.op_Subtraction(sum, previousSum);
+					converged = Numbers.op_LessThan(change.Magnitude(), tolerance);
 				}
-				while (!((flag2 && flag != false) || ((EvaluateSeries)a).eos || number3.IsInfinite()));
+				while (!((wasConverged && converged) || ((EvaluateSeries)a).eos || sum.IsInfinite()));
 			}
 			else if (x.IsPositiveInfinity())
 			{
-				number3 = Numbers.PositiveInfinity;
+				sum = Numbers.PositiveInfinity;
 			}
 			else
 			{
-				number3 = Numbers.NaN;
+				sum = Numbers.NaN;
 			}
-			Numbers.Number number6 = number3;
-			Numbers.Number number7 = number6;
-			return number6;
+			return sum;
 		}
 		/// <summary>
 		/// Horner evaluation from the highest coefficient downward, for example a = {1, 2, 3} at x
@@ -182,24 +175,22 @@ namespace Galnelin.Core
 		{
 			checked
 			{
-				Numbers.Number n2 = new Numbers.Number(0);
+				Numbers.Number result = new Numbers.Number(0);
 				if (x.IsFinite())
 				{
 					int n = a.GetLength(0);
-					n2 = Numbers.op_Multiply(a[n - 1], x);
-					for (int n3 = n - 2; n3 >= 1; n3 += -1)
+					result = Numbers.op_Multiply(a[n - 1], x);
+					for (int k = n - 2; k >= 1; k += -1)
 					{
-						n2 = Numbers.op_Multiply(Numbers.op_Addition(a[n3], n2), x);
+						result = Numbers.op_Multiply(Numbers.op_Addition(a[k], result), x);
 					}
-					n2 = Numbers.op_Addition(a[0], n2);
+					result = Numbers.op_Addition(a[0], result);
 				}
 				else
 				{
-					n2 = x.IsPositiveInfinity() ? Numbers.PositiveInfinity : Numbers.NaN;
+					result = x.IsPositiveInfinity() ? Numbers.PositiveInfinity : Numbers.NaN;
 				}
-				Numbers.Number number = n2;
-				Numbers.Number number2 = number;
-				return number;
+				return result;
 			}
 		}
 		/// <summary>
@@ -208,41 +199,37 @@ namespace Galnelin.Core
 		/// </summary>
 		public static Numbers.Number RationalSeries(object a, object b, Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.Number number2 = new Numbers.Number(0);
-			Numbers.Number number3 = new Numbers.Number(0);
+			Numbers.Number denominator = new Numbers.Number(0);
+			Numbers.Number numerator = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (a != null && b != null && x.IsFinite())
 			{
-				number2 = PowerSeries(a, x);
-				number = PowerSeries(b, x);
-				number3 = Numbers.op_Division(number2, number);
+				numerator = PowerSeries(a, x);
+				denominator = PowerSeries(b, x);
+				result = Numbers.op_Division(numerator, denominator);
 			}
 			else
 			{
-				number3 = Numbers.NaN;
+				result = Numbers.NaN;
 			}
-			Numbers.Number number4 = number3;
-			Numbers.Number number5 = number4;
-			return number4;
+			return result;
 		}
 		public static Numbers.Number TruncatedRationalSeries(Numbers.Number[] a, Numbers.Number[] b, Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.Number number2 = new Numbers.Number(0);
-			Numbers.Number number3 = new Numbers.Number(0);
+			Numbers.Number denominator = new Numbers.Number(0);
+			Numbers.Number numerator = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				number2 = TruncatedPowerSeries(a, x);
-				number = TruncatedPowerSeries(b, x);
-				number3 = Numbers.op_Division(number2, number);
+				numerator = TruncatedPowerSeries(a, x);
+				denominator = TruncatedPowerSeries(b, x);
+				result = Numbers.op_Division(numerator, denominator);
 			}
 			else
 			{
-				number3 = Numbers.NaN;
+				result = Numbers.NaN;
 			}
-			Numbers.Number number4 = number3;
-			Numbers.Number number5 = number4;
-			return number4;
+			return result;
 		}
 		/// <summary>
 		/// tiny = Epsilon squared stands in for zero in the Lentz recurrences, and tolerance = 10 *
@@ -277,7 +264,6 @@ namespace Galnelin.Core
 				{
 					return this.eos_default;
 				}
-				[param: System.Runtime.InteropServices.In]
 				set
 				{
 					this.eos_default = value;
@@ -297,15 +283,13 @@ namespace Galnelin.Core
 				}
 				if (n > Math.maxIterations)
 				{
-					((EvaluateSeries)this).eos = true;
+					this.eos = true;
 				}
-				Numbers.Number result2 = result;
-				Numbers.Number result3 = result2;
-				return result2;
+				return result;
 			}
 			public ArcTanhA()
 			{
-				((EvaluateSeries)this).eos = false;
+				this.eos = false;
 			}
 		}
 		public sealed class ArcTanhB : EvaluateSeries
@@ -317,7 +301,6 @@ namespace Galnelin.Core
 				{
 					return this.eos_default;
 				}
-				[param: System.Runtime.InteropServices.In]
 				set
 				{
 					this.eos_default = value;
@@ -333,15 +316,13 @@ namespace Galnelin.Core
 				result.Set((n == 0) ? 0 : checked(2 * n - 1));
 				if (n > Math.maxIterations)
 				{
-					((EvaluateSeries)this).eos = true;
+					this.eos = true;
 				}
-				Numbers.Number result2 = result;
-				Numbers.Number result3 = result2;
-				return result2;
+				return result;
 			}
 			public ArcTanhB()
 			{
-				((EvaluateSeries)this).eos = false;
+				this.eos = false;
 			}
 		}
 		private static Numbers.Number[] lanczos;
@@ -443,11 +424,9 @@ namespace Galnelin.Core
 		}
 		public static Numbers.Number Random()
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, Math.randomGenerator.NextDouble());
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, Math.randomGenerator.NextDouble());
+			return result;
 		}
 		/// <summary>
 		/// With a NaN operand the greater-than test is false, so the NaN check that follows is
@@ -455,388 +434,340 @@ namespace Galnelin.Core
 		/// </summary>
 		public static Numbers.Number Max(Numbers.Number x, Numbers.Number y)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (Numbers.op_GreaterThan(x, y))
 			{
-				number = x;
+				result = x;
 			}
 			else if (!x.IsNaN() && !y.IsNaN())
 			{
-				number = y;
+				result = y;
 			}
 			else
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
-			Math.LogAWarning2(x, y, number, "Max");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning2(x, y, result, "Max");
+			return result;
 		}
 		public static Numbers.Number Min(Numbers.Number x, Numbers.Number y)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (Numbers.op_LessThan(x, y))
 			{
-				number = x;
+				result = x;
 			}
 			else if (!x.IsNaN() && !y.IsNaN())
 			{
-				number = y;
+				result = y;
 			}
 			else
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
-			Math.LogAWarning2(x, y, number, "Min");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning2(x, y, result, "Min");
+			return result;
 		}
 		public static Numbers.Number Ceiling(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				Numbers.op_Assign(ref number, System.Convert.ToDouble(System.Math.Ceiling(x.Get())));
+				Numbers.op_Assign(ref result, System.Convert.ToDouble(System.Math.Ceiling(x.Get())));
 			}
 			else if (x.IsNaN())
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
 			else
 			{
-				number = x;
+				result = x;
 			}
-			Math.LogAWarning(x, number, "Ceiling");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning(x, result, "Ceiling");
+			return result;
 		}
 		public static Numbers.Number Floor(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				Numbers.op_Assign(ref number, System.Convert.ToDouble(System.Math.Floor(x.Get())));
+				Numbers.op_Assign(ref result, System.Convert.ToDouble(System.Math.Floor(x.Get())));
 			}
 			else if (x.IsNaN())
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
 			else
 			{
-				number = x;
+				result = x;
 			}
-			Math.LogAWarning(x, number, "Floor");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning(x, result, "Floor");
+			return result;
 		}
 		public static Numbers.Number Round(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				Numbers.op_Assign(ref number, System.Convert.ToDouble(System.Math.Round(x.Get())));
+				Numbers.op_Assign(ref result, System.Convert.ToDouble(System.Math.Round(x.Get())));
 			}
 			else if (x.IsNaN())
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
 			else
 			{
-				number = x;
+				result = x;
 			}
-			Math.LogAWarning(x, number, "Round");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning(x, result, "Round");
+			return result;
 		}
 		public static Numbers.Number Abs(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			number = x.Magnitude();
-			Math.LogAWarning(x, number, "Abs");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			result = x.Magnitude();
+			Math.LogAWarning(x, result, "Abs");
+			return result;
 		}
 		public static Numbers.Number Sign(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
 				// Both signed zeros fail the two comparisons and give 0; NaN also gives 0 in the
 				// outer else branch.
 				if (Numbers.op_GreaterThan(x, 0d))
 				{
-					Numbers.op_Assign(ref number, 1);
+					Numbers.op_Assign(ref result, 1);
 				}
 				else if (Numbers.op_LessThan(x, -0d))
 				{
-					Numbers.op_Assign(ref number, -1);
+					Numbers.op_Assign(ref result, -1);
 				}
 				else
 				{
-					Numbers.op_Assign(ref number, 0);
+					Numbers.op_Assign(ref result, 0);
 				}
 			}
 			else if (x.IsPositiveInfinity())
 			{
-				Numbers.op_Assign(ref number, 1);
+				Numbers.op_Assign(ref result, 1);
 			}
 			else if (x.IsNegativeInfinity())
 			{
-				Numbers.op_Assign(ref number, -1);
+				Numbers.op_Assign(ref result, -1);
 			}
 			else
 			{
-				Numbers.op_Assign(ref number, 0);
+				Numbers.op_Assign(ref result, 0);
 			}
-			Math.LogAWarning(x, number, "Sign");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning(x, result, "Sign");
+			return result;
 		}
 		public static Numbers.Number Sqrt(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Sqrt(x.Get()));
-			Math.LogAWarning(x, number, "Sqrt");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Sqrt(x.Get()));
+			Math.LogAWarning(x, result, "Sqrt");
+			return result;
 		}
 		public static Numbers.Number Pythag(Numbers.Number x, Numbers.Number y)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.Number number2 = new Numbers.Number(0);
-			Numbers.Number number3 = new Numbers.Number(0);
-			Numbers.Number number4 = new Numbers.Number(0);
-			number = Math.Abs(x);
-			number2 = Math.Abs(y);
+			Numbers.Number absX = new Numbers.Number(0);
+			Numbers.Number absY = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.Number ratio = new Numbers.Number(0);
+			absX = Math.Abs(x);
+			absY = Math.Abs(y);
 			// Dividing the smaller magnitude by the larger keeps the ratio at or below 1, so
 			// squaring it cannot overflow; for example 3 and 4 give 4*sqrt(1 + 0.5625) = 5.
-			if (Numbers.op_GreaterThan(number, number2))
+			if (Numbers.op_GreaterThan(absX, absY))
 			{
-				number4 = Numbers.op_Division(number2, number);
-				number3 = Numbers.op_Multiply(number, Math.Sqrt(Numbers.op_Addition(1, Numbers.op_Multiply(number4, number4))));
+				ratio = Numbers.op_Division(absY, absX);
+				result = Numbers.op_Multiply(absX, Math.Sqrt(Numbers.op_Addition(1, Numbers.op_Multiply(ratio, ratio))));
 			}
-			else if (Numbers.op_Equality(number2, 0))
+			else if (Numbers.op_Equality(absY, 0))
 			{
-				Numbers.op_Assign(ref number3, 0);
+				Numbers.op_Assign(ref result, 0);
 			}
 			else
 			{
-				number4 = Numbers.op_Division(number, number2);
-				number3 = Numbers.op_Multiply(number2, Math.Sqrt(Numbers.op_Addition(1, Numbers.op_Multiply(number4, number4))));
+				ratio = Numbers.op_Division(absX, absY);
+				result = Numbers.op_Multiply(absY, Math.Sqrt(Numbers.op_Addition(1, Numbers.op_Multiply(ratio, ratio))));
 			}
-			Math.LogAWarning2(x, y, number3, "Pythag");
-			Numbers.Number number5 = number3;
-			Numbers.Number number6 = number5;
-			return number5;
+			Math.LogAWarning2(x, y, result, "Pythag");
+			return result;
 		}
 		/// <summary>
 		/// Log is the base-10 logarithm; Ln is the natural one.
 		/// </summary>
 		public static Numbers.Number Log(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Log10(x.Get()));
-			Math.LogAWarning(x, number, "Log");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Log10(x.Get()));
+			Math.LogAWarning(x, result, "Log");
+			return result;
 		}
 		public static Numbers.Number Ln(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Log(x.Get()));
-			Math.LogAWarning(x, number, "Ln");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Log(x.Get()));
+			Math.LogAWarning(x, result, "Ln");
+			return result;
 		}
 		public static Numbers.Number Exp(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Exp(x.Get()));
-			Math.LogAWarning(x, number, "Exp");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Exp(x.Get()));
+			Math.LogAWarning(x, result, "Exp");
+			return result;
 		}
 		public static Numbers.Number Sin(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Sin(x.Get()));
-			Math.LogAWarning(x, number, "Sin");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Sin(x.Get()));
+			Math.LogAWarning(x, result, "Sin");
+			return result;
 		}
 		public static Numbers.Number Cos(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Cos(x.Get()));
-			Math.LogAWarning(x, number, "Cos");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Cos(x.Get()));
+			Math.LogAWarning(x, result, "Cos");
+			return result;
 		}
 		public static Numbers.Number Tan(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Tan(x.Get()));
-			Math.LogAWarning(x, number, "Tan");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Tan(x.Get()));
+			Math.LogAWarning(x, result, "Tan");
+			return result;
 		}
 		public static Numbers.Number ArcSin(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Asin(x.Get()));
-			Math.LogAWarning(x, number, "ArcSin");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Asin(x.Get()));
+			Math.LogAWarning(x, result, "ArcSin");
+			return result;
 		}
 		public static Numbers.Number ArcCos(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Acos(x.Get()));
-			Math.LogAWarning(x, number, "ArcCos");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Acos(x.Get()));
+			Math.LogAWarning(x, result, "ArcCos");
+			return result;
 		}
 		public static Numbers.Number ArcTan(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Atan(x.Get()));
-			Math.LogAWarning(x, number, "ArcTan");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Atan(x.Get()));
+			Math.LogAWarning(x, result, "ArcTan");
+			return result;
 		}
 		public static Numbers.Number ArcTan2(Numbers.Number y, Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Atan2(y.Get(), x.Get()));
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Atan2(y.Get(), x.Get()));
 			// The arguments are passed to the logger as x then y, the reverse of the parameter
 			// order, which only changes the order of the two warnings.
-			Math.LogAWarning2(x, y, number, "ArcTan2");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning2(x, y, result, "ArcTan2");
+			return result;
 		}
 		public static Numbers.Number Sinh(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Sinh(x.Get()));
-			Math.LogAWarning(x, number, "Sinh");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Sinh(x.Get()));
+			Math.LogAWarning(x, result, "Sinh");
+			return result;
 		}
 		public static Numbers.Number Cosh(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Cosh(x.Get()));
-			Math.LogAWarning(x, number, "Cosh");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Cosh(x.Get()));
+			Math.LogAWarning(x, result, "Cosh");
+			return result;
 		}
 		public static Numbers.Number Tanh(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.op_Assign(ref number, System.Math.Tanh(x.Get()));
-			Math.LogAWarning(x, number, "Tanh");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.op_Assign(ref result, System.Math.Tanh(x.Get()));
+			Math.LogAWarning(x, result, "Tanh");
+			return result;
 		}
 		public static Numbers.Number ArcSinh(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
 				// The function is odd, so a negative input is mirrored to a positive one; this
 				// keeps the logarithm argument x + sqrt(x^2 + 1) away from cancellation.
 				if (Numbers.op_LessThan(x, -0d))
 				{
-					number = Numbers.op_Subtraction(Math.ArcSinh(Numbers.op_Subtraction(x)));
+					result = Numbers.op_Subtraction(Math.ArcSinh(Numbers.op_Subtraction(x)));
 				}
 				else if (Numbers.op_LessThanOrEqual(x, 0d))
 				{
-					Numbers.op_Assign(ref number, 0);
+					Numbers.op_Assign(ref result, 0);
 				}
 				else if (Numbers.op_LessThan(x, Math.nearInfinity))
 				{
 					// sqrt(x)*sqrt(x + 1/x) equals sqrt(x^2 + 1) without forming x^2, which
 					// overflows near nearInfinity; at or beyond nearInfinity x^2 + 1 is x^2, so
 					// the result is ln(x) + ln(2).
-					number = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Addition(x, Numbers.op_Division(1, x))))));
+					result = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Addition(x, Numbers.op_Division(1, x))))));
 				}
 				else
 				{
-					number = Numbers.op_Addition(Math.Ln(x), Math.Ln(Numbers.Int32ToNumber(2)));
+					result = Numbers.op_Addition(Math.Ln(x), Math.Ln(Numbers.Int32ToNumber(2)));
 				}
 			}
 			else if (x.IsPositiveInfinity())
 			{
-				number = Numbers.PositiveInfinity;
+				result = Numbers.PositiveInfinity;
 			}
 			else if (x.IsNegativeInfinity())
 			{
-				number = Numbers.NegativeInfinity;
+				result = Numbers.NegativeInfinity;
 			}
 			else
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
-			Math.LogAWarning(x, number, "ArcSinh");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning(x, result, "ArcSinh");
+			return result;
 		}
 		public static Numbers.Number ArcCosh(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
 				if (Numbers.op_LessThan(x, 1))
 				{
-					number = Numbers.NaN;
+					result = Numbers.NaN;
 				}
 				else if (Numbers.op_Equality(x, 1))
 				{
-					Numbers.op_Assign(ref number, 0);
+					Numbers.op_Assign(ref result, 0);
 				}
 				else if (Numbers.op_LessThan(x, Math.nearInfinity))
 				{
-					number = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Subtraction(x, Numbers.op_Division(1, x))))));
+					result = Math.Ln(Numbers.op_Addition(x, Numbers.op_Multiply(Math.Sqrt(x), Math.Sqrt(Numbers.op_Subtraction(x, Numbers.op_Division(1, x))))));
 				}
 				else
 				{
-					number = Numbers.op_Addition(Math.Ln(x), Math.Ln(Numbers.Int32ToNumber(2)));
+					result = Numbers.op_Addition(Math.Ln(x), Math.Ln(Numbers.Int32ToNumber(2)));
 				}
 			}
 			else if (x.IsPositiveInfinity())
 			{
-				number = Numbers.PositiveInfinity;
+				result = Numbers.PositiveInfinity;
 			}
 			else
 			{
-				number = Numbers.NaN;
+				result = Numbers.NaN;
 			}
-			Math.LogAWarning(x, number, "ArcCosh");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			Math.LogAWarning(x, result, "ArcCosh");
+			return result;
 		}
 		public static Numbers.Number ArcTanh(Numbers.Number x)
 		{
@@ -897,9 +828,7 @@ namespace Galnelin.Core
 				result = Numbers.NaN;
 			}
 			Math.LogAWarning(x, result, "ArcTanh");
-			Numbers.Number number = result;
-			Numbers.Number number2 = number;
-			return number;
+			return result;
 		}
 		/// <summary>
 		/// Lanczos approximation of ln Gamma(zPlusOne) with eleven coefficients; the sum uses
@@ -907,85 +836,76 @@ namespace Galnelin.Core
 		/// </summary>
 		private static Numbers.Number LnGammaFn(Numbers.Number zPlusOne)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.Number number2 = new Numbers.Number(0);
-			Numbers.Number number3 = new Numbers.Number(0);
-			Numbers.Number number4 = new Numbers.Number(0);
-			Numbers.Number number5 = new Numbers.Number(0);
-			number4 = Numbers.op_Subtraction(zPlusOne, 0.5);
-			number2 = Math.lanczos[0];
+			Numbers.Number sum = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
+			Numbers.Number zPlusHalf = new Numbers.Number(0);
+			Numbers.Number powerBase = new Numbers.Number(0);
+			zPlusHalf = Numbers.op_Subtraction(zPlusOne, 0.5);
+			sum = Math.lanczos[0];
 			checked
 			{
 				for (int i = 1; i <= 10; i++)
 				{
-					number2 = Numbers.op_Addition(number2, Numbers.op_Division(Math.lanczos[i], Numbers.op_Addition(zPlusOne, (double)(i - 1))));
+					sum = Numbers.op_Addition(sum, Numbers.op_Division(Math.lanczos[i], Numbers.op_Addition(zPlusOne, (double)(i - 1))));
 				}
 				// Computes ((z + 0.5 + g)/e)^(z + 0.5) through its logarithm so that large
 				// arguments do not overflow before Exp is applied.
-				number5 = Numbers.op_Division(Numbers.op_Addition(number4, Math.lanczosGamma), Math.E);
-				number3 = Numbers.op_Addition(Numbers.op_Addition(Math.lnTwoRootEOnPi, Numbers.op_Multiply(number4, Math.Ln(number5))), Math.Ln(number2));
-				Numbers.Number number6 = number3;
-				Numbers.Number number7 = number6;
-				return number6;
+				powerBase = Numbers.op_Division(Numbers.op_Addition(zPlusHalf, Math.lanczosGamma), Math.E);
+				result = Numbers.op_Addition(Numbers.op_Addition(Math.lnTwoRootEOnPi, Numbers.op_Multiply(zPlusHalf, Math.Ln(powerBase))), Math.Ln(sum));
+				return result;
 			}
 		}
 		public static Numbers.Number Gamma(Numbers.Number x)
 		{
-			Numbers.Number number = new Numbers.Number(0);
-			Numbers.Number number2 = new Numbers.Number(0);
-			Numbers.Number number3 = new Numbers.Number(0);
-			Numbers.Number number4 = new Numbers.Number(0);
+			Numbers.Number sine = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
 				if (Numbers.op_GreaterThan(x, 0d))
 				{
-					number2 = Numbers.op_Division(Math.Exp(Math.LnGammaFn(Numbers.op_Addition(1, x))), x);
+					result = Numbers.op_Division(Math.Exp(Math.LnGammaFn(Numbers.op_Addition(1, x))), x);
 				}
 				else
 				{
 					// For x <= 0 the reflection formula Gamma(x) = pi / (sin(pi x) * Gamma(1 - x))
 					// is used; a sine that compares equal to zero marks a pole and gives
 					// +Infinity.
-					number = Math.Sin(Numbers.op_Multiply(Math.Pi, x));
-					if (Numbers.op_Equality(number, 0d))
+					sine = Math.Sin(Numbers.op_Multiply(Math.Pi, x));
+					if (Numbers.op_Equality(sine, 0d))
 					{
-						number2 = Numbers.PositiveInfinity;
+						result = Numbers.PositiveInfinity;
 					}
 					else
 					{
 						// Numbers equality may treat 0 and -0 alike, in which case the check above
 						// already catches a negative zero and this branch is never taken.
-						if (Numbers.op_Equality(number, -0d))
+						if (Numbers.op_Equality(sine, -0d))
 						{
-							number2 = Numbers.NegativeInfinity;
+							result = Numbers.NegativeInfinity;
 						}
 						else
 						{
-							number2 = Numbers.op_Division(Math.Pi, Numbers.op_Multiply(number, Math.Exp(Math.LnGammaFn(Numbers.op_Subtraction(1, x)))));
+							result = Numbers.op_Division(Math.Pi, Numbers.op_Multiply(sine, Math.Exp(Math.LnGammaFn(Numbers.op_Subtraction(1, x)))));
 						}
 					}
 				}
 			}
 			else
 			{
-				number2 = x.IsPositiveInfinity() ? Numbers.PositiveInfinity : Numbers.NaN;
+				result = x.IsPositiveInfinity() ? Numbers.PositiveInfinity : Numbers.NaN;
 			}
-			Math.LogAWarning(x, number2, "Gamma");
-			Numbers.Number number5 = number2;
-			Numbers.Number number6 = number5;
-			return number5;
+			Math.LogAWarning(x, result, "Gamma");
+			return result;
 		}
 		public static Numbers.Number Beta(Numbers.Number x, Numbers.Number y)
 		{
-			Numbers.Number number = new Numbers.Number(0);
+			Numbers.Number result = new Numbers.Number(0);
 			// Computed in logarithms so that large Gamma values do not overflow; a negative Gamma
 			// value gives NaN from Ln, so the result is valid only where all three Gamma values
 			// are positive.
-			number = Math.Exp(Numbers.op_Subtraction(Numbers.op_Addition(Math.Ln(Math.Gamma(x)), Math.Ln(Math.Gamma(y))), Math.Ln(Math.Gamma(Numbers.op_Addition(x, y)))));
-			Math.LogAWarning2(x, y, number, "Beta");
-			Numbers.Number number2 = number;
-			Numbers.Number number3 = number2;
-			return number2;
+			result = Math.Exp(Numbers.op_Subtraction(Numbers.op_Addition(Math.Ln(Math.Gamma(x)), Math.Ln(Math.Gamma(y))), Math.Ln(Math.Gamma(Numbers.op_Addition(x, y)))));
+			Math.LogAWarning2(x, y, result, "Beta");
+			return result;
 		}
 		static Math()
 		{
@@ -1001,8 +921,8 @@ namespace Galnelin.Core
 			{
 				Math.lanczos[i] = new Numbers.Number(1);
 			}
-			Numbers.op_Assign(ref Math.E, 2.7182818284590451d);
-			Numbers.op_Assign(ref Math.Pi, 3.1415926535897931d);
+			Numbers.op_Assign(ref Math.E, System.Math.E);
+			Numbers.op_Assign(ref Math.Pi, System.Math.PI);
 			Math.zero = double.Parse("0.0E+0");
 			Math.one = double.Parse("1.0E+0");
 			Math.maxIterations = 1000;
