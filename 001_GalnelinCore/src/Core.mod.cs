@@ -25,7 +25,7 @@ namespace Galnelin.Core
             /// The int argument exists only so the struct can have a constructor; it is ignored.
             /// The new vector starts empty.
             /// </summary>
-            public Array([global::System.Runtime.InteropServices.In] int _fict) : this()
+            public Array(int _fict) : this()
             {
 	Nullify();
             }
@@ -218,7 +218,7 @@ namespace Galnelin.Core
 	}
 	else
 	{
-		shift = (int)(startAt-1);
+		shift = startAt-1;
 		v.v = new global::Galnelin.Core.Numbers.Number[length0];
 		for (i = 0; i <= length0 - 1; i += 1) {
 			v.v[i] = this.v[i+shift];
@@ -239,7 +239,7 @@ namespace Galnelin.Core
     // Any part that does not fit logs a warning and nothing is copied. There is no partial write.
     if (startAt >= 1 && startAt + a.Length() - 1 <= Length())
     {
-      shift = (int)(startAt-1);
+      shift = startAt-1;
       for (i = 0; i <= a.Length() - 1; i += 1) {
 
         this.v[i+shift] = a.v[i];

@@ -1,5 +1,3 @@
-using System.Runtime.InteropServices;
-
 namespace Galnelin.Core
 {
 /// <summary> EvaluateSeries is an abstract data type supplying the
@@ -9,7 +7,7 @@ public interface EvaluateSeries
 	/// <summary>
 	/// The flag is settable, so the implementation can report reaching the end of the series.
 	/// </summary>
-	bool eos { get; [param: In] set; }
+	bool eos { get; set; }
 
 	/// <summary>
 	/// Returns the n-th coefficient for the argument x.

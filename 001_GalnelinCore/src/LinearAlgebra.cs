@@ -44,7 +44,7 @@ public sealed class LinearAlgebra
 		/// </summary>
 		private int[] pivots;
 
-		public Lu( [In]int _fict ) : this()
+		public Lu( int _fict ) : this()
 		{ lu = new Matrices.Matrix(0);
 		  Initialize();
 		}

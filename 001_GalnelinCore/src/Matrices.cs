@@ -16,7 +16,7 @@ namespace Galnelin.Core
       private Number[,] m;
       #endregion Local fields
 
-      public Matrix([System.Runtime.InteropServices.In]int _fict) : this()
+      public Matrix(int _fict) : this()
       {
         Nullify();
       }
@@ -118,7 +118,7 @@ namespace Galnelin.Core
       /// doubles. A row count of 0 empties the matrix and reads no elements.
       /// </summary>
       public void Load(
-        [System.Runtime.InteropServices.In]BinaryReader br
+        BinaryReader br
       )
       {
         int w, b, nbrRows, nbrCols;
@@ -144,7 +144,7 @@ namespace Galnelin.Core
       /// order. Load reads this exact order back. An empty matrix writes 0 and 0 and nothing else.
       /// </summary>
       public void Store(
-        [System.Runtime.InteropServices.In]BinaryWriter bw
+        BinaryWriter bw
       )
       {
         int n, irow, jcol, nbrRows, nbrCols;

@@ -42,7 +42,7 @@ public sealed class Boolean
 		/// The argument is ignored; it only lets callers build an instance through a constructor
 		/// that nulls the store.
 		/// </summary>
-		public Array([In] int _fict) : this() => Nullify();
+		public Array(int _fict) : this() => Nullify();
 
 		public void Initialize(int length)
 		{ 
@@ -232,7 +232,7 @@ public sealed class Boolean
 		/// </summary>
 		private bool[,] m;
 
-		public Matrix( [In] int _fict ) : this() => Nullify(); 
+		public Matrix( int _fict ) : this() => Nullify(); 
 		
 		  public void Initialize( int nbrRows, int nbrCols )
           { // The dimensions (for arrays) have to match.

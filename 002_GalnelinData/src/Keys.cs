@@ -12,7 +12,7 @@ namespace Galnelin.Data {
         public struct Key {
             private long k;
             
-            public Key([In()] int _fict) {
+            public Key(int _fict) {
                 k = long.MinValue;
                 Initialize();
             }

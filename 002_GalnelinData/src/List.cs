@@ -57,7 +57,7 @@ namespace Galnelin.Data {
 			this.length = 0;
 			this.home = null;
 			this.rider = null;
-			size = ((int)(br.ReadInt32()));
+			size = br.ReadInt32();
 			index = 1;
 			while (index <= size) {
 				datum = ((Datum)((Datum)this.dataClone).Clone());
@@ -79,7 +79,7 @@ namespace Galnelin.Data {
 					if (this.length <= 0) {
 						this.Configure(datum);
 					};
-					if (this.dataType.Equals((Type)datum.GetType())) {
+					if (this.dataType.Equals(datum.GetType())) {
 						node = (new ListNode());
 						if (this.length == 0) {
 							this.home = node;
@@ -179,7 +179,7 @@ namespace Galnelin.Data {
 				int index;
 				List list = (new List());
 				ListNode node;
-				bool success = (bool)false;
+				bool success = false;
 				if (this.home != null) {
 					node = this.home;
 					index = 1;
@@ -200,7 +200,7 @@ namespace Galnelin.Data {
 			if (clone != null) {
 				this.Nullify();
 				this.dataClone = ((Datum)((Datum)clone).Clone());
-				this.dataType = (Type)clone.GetType();
+				this.dataType = clone.GetType();
 			}
 			else {
 				Log.WarningMessage(26, 19, "Data.List.Configure");
@@ -346,7 +346,7 @@ namespace Galnelin.Data {
 				object copy;
 				if ((this.rider != null) & (datum != null)) {
 					this.Find(key, ref success);
-					if ((success == true) && this.dataType.Equals((Type)datum.GetType())) {
+					if ((success == true) && this.dataType.Equals(datum.GetType())) {
 						((Datum)this.rider.data).Nullify();
 						copy = ((Datum)((Datum)datum).Copy());
 						this.rider.data = ((Datum)copy);

@@ -50,7 +50,7 @@ namespace Galnelin.Data {
 			object datum;
 			int index;
 			this.length = 0;
-			int size = ((int)(br.ReadInt32()));
+			int size = br.ReadInt32();
 			index = 1;
 			while (index <= size) {
 				datum = ((Datum)((Datum)this.dataClone).Clone());
@@ -68,7 +68,7 @@ namespace Galnelin.Data {
 					};
 					// Types must match exactly, so a subclass of the configured type is refused
 					// with a warning.
-					if (this.dataType.Equals((Type)datum.GetType())) {
+					if (this.dataType.Equals(datum.GetType())) {
 						int next;
 						QueueNode node = (new QueueNode());
 						node.data = ((Datum)((Datum)datum).Copy());
@@ -147,7 +147,7 @@ namespace Galnelin.Data {
 			if (clone != null) {
 				this.Nullify();
 				this.dataClone = ((Datum)((Datum)clone).Clone());
-				this.dataType = (Type)clone.GetType();
+				this.dataType = clone.GetType();
 			}
 			else {
 				Log.WarningMessage(26, 19, "Data.Queue.Configure");

@@ -50,7 +50,7 @@ namespace Galnelin.Data {
 			object datum;
 			int index;
 			this.length = 0;
-			int size = ((int)(br.ReadInt32()));
+			int size = br.ReadInt32();
 			index = 1;
 			while (index <= size) {
 				datum = ((Datum)((Datum)this.dataClone).Clone());
@@ -66,7 +66,7 @@ namespace Galnelin.Data {
 					if (this.length <= 0) {
 						this.Configure(datum);
 					};
-					if (this.dataType.Equals((Type)datum.GetType())) {
+					if (this.dataType.Equals(datum.GetType())) {
 						int next;
 						StackNode node = (new StackNode());
 						node.data = ((Datum)((Datum)datum).Copy());
@@ -145,7 +145,7 @@ namespace Galnelin.Data {
 			if (clone != null) {
 				this.Nullify();
 				this.dataClone = ((Datum)((Datum)clone).Clone());
-				this.dataType = (Type)clone.GetType();
+				this.dataType = clone.GetType();
 			}
 			else {
 				Log.WarningMessage(26, 19, "Data.Stack.Configure");

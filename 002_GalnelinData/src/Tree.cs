@@ -120,7 +120,7 @@ namespace Galnelin.Data {
 			this.entries = 0;
 			this.root = null;
 			this.rider = null;
-			size = ((int)(br.ReadInt32()));
+			size = br.ReadInt32();
 			index = 1;
 			while (index <= size) {
 				datum = ((Datum)((Datum)this.dataClone).Clone());
@@ -144,7 +144,7 @@ namespace Galnelin.Data {
 				if (this.entries <= 0) {
 					this.Configure(datum);
 				};
-				if (this.dataType.Equals((Type)datum.GetType())) {
+				if (this.dataType.Equals(datum.GetType())) {
 					newNode = (new TreeNode());
 					copy = ((Datum)((Datum)datum).Copy());
 					newNode.data = ((Datum)copy);
@@ -233,7 +233,7 @@ namespace Galnelin.Data {
 		private void CopyNode (Tree t, TreeNode n, int at, int copyAt) {
 			checked {
 				int next;
-				bool success = (bool)false;
+				bool success = false;
 				if (n != null) {
 					if (at < copyAt) {
 						next = at + 1;
@@ -275,7 +275,7 @@ namespace Galnelin.Data {
 			if (clone != null) {
 				this.Nullify();
 				this.dataClone = ((Datum)((Datum)clone).Clone());
-				this.dataType = (Type)clone.GetType();
+				this.dataType = clone.GetType();
 			}
 			else {
 				Log.WarningMessage(26, 19, "Data.Tree.Configure");
@@ -542,7 +542,7 @@ namespace Galnelin.Data {
 			checked {
 				if (this.entries > 1) {
 					temp = null;
-					bool changed = (bool)false;
+					bool changed = false;
 					success = false;
 					this.Remove(key, ref temp, ref this.root, ref changed, ref success);
 				}
@@ -686,7 +686,7 @@ namespace Galnelin.Data {
 			object copy;
 			if ((this.rider != null) & (datum != null)) {
 				this.Find(key, ref success);
-				if ((success == true) && this.dataType.Equals((Type)datum.GetType())) {
+				if ((success == true) && this.dataType.Equals(datum.GetType())) {
 					((Datum)this.rider.data).Nullify();
 					copy = ((Datum)((Datum)datum).Copy());
 					this.rider.data = ((Datum)copy);

@@ -106,9 +106,9 @@ namespace Galnelin {
     lock (typeof(System.Console)) {
     Galnelin.RTL.Output.writeString("(", 4, false);
     // Widening each coordinate to long is lossless, so print shows any int value exactly.
-    Galnelin.RTL.Output.writeInt((long)(this.x), 3, false);
+    Galnelin.RTL.Output.writeInt(this.x, 3, false);
     Galnelin.RTL.Output.writeString(",", 4, false);
-    Galnelin.RTL.Output.writeInt((long)(this.y), 3, false);
+    Galnelin.RTL.Output.writeInt(this.y, 3, false);
     Galnelin.RTL.Output.writeString(")", 4, false);
     return;
     }
@@ -126,11 +126,11 @@ namespace Galnelin {
   public void print() {
     lock (typeof(System.Console)) {
     Galnelin.RTL.Output.writeString("(", 4, false);
-    Galnelin.RTL.Output.writeInt((long)(this.x), 3, false);
+    Galnelin.RTL.Output.writeInt(this.x, 3, false);
     Galnelin.RTL.Output.writeString(",", 4, false);
-    Galnelin.RTL.Output.writeInt((long)(this.y), 3, false);
+    Galnelin.RTL.Output.writeInt(this.y, 3, false);
     Galnelin.RTL.Output.writeString(",", 4, false);
-    Galnelin.RTL.Output.writeInt((long)(this.z), 3, false);
+    Galnelin.RTL.Output.writeInt(this.z, 3, false);
     Galnelin.RTL.Output.writeString(")", 4, false);
     return;
     }

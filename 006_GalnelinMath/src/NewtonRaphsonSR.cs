@@ -31,7 +31,7 @@ public sealed partial class NewtonRaphson {
     /// <summary>
     /// The int argument only allows a struct constructor; it is not used.
     /// </summary>
-    public Marquardt([System.Runtime.InteropServices.In] int _fict) {
+    public Marquardt(int _fict) {
       lambda = new Number(0);
       nu = new Number(0);
       // History has room for steps 0 to 100; Statistics reads up to index steps, so steps must
