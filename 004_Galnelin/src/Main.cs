@@ -1,18 +1,14 @@
 namespace Galnelin
 {
-	using RT = Galnelin.RTL.RT;
-	using ZArrays = Galnelin.RTL.ZArrays;
-	
-	
 	[Galnelin.RTL.GalnelinAttribute("module")]
 	public sealed partial class Main
 	{
 		
-		private static UserLibrary.GroupOfPoints _S0003_p1;
+		private static UserLibrary.GroupOfPoints p1;
 		
-		private static UserLibrary.GroupOfPoints _S0003_p2;
+		private static UserLibrary.GroupOfPoints p2;
 		
-		private static UserLibrary.GroupOfPoints _S0003_p3;
+		private static UserLibrary.GroupOfPoints p3;
 		
 		private Main()
 		{
@@ -24,18 +20,18 @@ namespace Galnelin
 
 		public static int Execute()
 		{
-			int _returnResult;
+			int returnCode;
 			try {
 				_body();
 				// Zero is returned only when the body completes without a halt.
-				_returnResult = 0;
+				returnCode = 0;
 			}
-			catch (Galnelin.RTL.Halt _halt) {
+			catch (Galnelin.RTL.Halt halt) {
 				// A halt raised in the body ends the run with its own code instead of zero; other
 				// exceptions are not caught here.
-				_returnResult = _halt.returnCode;
+				returnCode = halt.returnCode;
 			}
-			return _returnResult;
+			return returnCode;
 		}
 	}
 }

@@ -18,7 +18,6 @@ namespace Galnelin
 
         public static void _body()
         {
-            Galnelin.RTL.Barrier muteTest = new Galnelin.RTL.Barrier();
             // This line always throws, so _body never returns normally.
             throw new Galnelin.RTL.Halt(14L, 2, 1);
         }

@@ -3,7 +3,6 @@ namespace Galnelin {
   using Galnelin.RTL;
   [Galnelin.RTL.GalnelinAttribute("module")]
   public sealed class UserLibrary {
-    /**---------------------------<opAssign>---------------------------**/
     public static void op_Assign(ref UserLibrary.GroupOfPoints a, UserLibrary.GroupOfPoints b) {
       lock (typeof(Console))Output.writeString(" (operator \":=\" (var a:GroupOfPoints; b:GroupOfPoints);) ", 4, true);
       // Copies field by field through Library.op_Assign, so a keeps its own GroupOfPoints object
@@ -12,15 +11,12 @@ namespace Galnelin {
       Library.op_Assign(ref a.y, b.y);
       Library.op_Assign(ref a.p, b.p);
     }
-    /**-------------------------</opAssign>---------------------------**/
     private UserLibrary(){}
-    /**---------------------------<body>---------------------------**/
     static UserLibrary() {
       // Static constructor, so this line prints once, the first time the module is touched, before
       // any other member runs.
       lock (typeof(Console))Output.writeString("Module UserLibrary is here!", 4, true);
     }
-    /**-------------------------</body>---------------------------**/
     public static void _empty() {}
     [Galnelin.RTL.GalnelinAttribute("object")]
     public sealed class GroupOfPoints {

@@ -54,10 +54,4 @@ namespace Galnelin.RTL
 		}
 	}
 
-	// Plain stand-ins: the callers only create a Barrier, and only name RT and ZArrays.
-	public sealed class Barrier { }
-
-	public static class RT { }
-
-	public static class ZArrays { }
 }
