@@ -39,11 +39,11 @@ public sealed class Derivatives {
   /// <summary>
   /// Delegate names read input then output kind, so NbrArr maps a Number to an Array.
   /// </summary>
-  public delegate Array ArrArr(Array _p01);
-  public delegate Number ArrNbr(Array _p01);
-  public delegate Number MtxNbr(Matrix _p01);
-  public delegate Array NbrArr(Number _p01);
-  public delegate Matrix NbrMtx(Number _p01);
-  public delegate Number NbrNbr(Number _p01);
+  public delegate Array ArrArr(Array x);
+  public delegate Number ArrNbr(Array x);
+  public delegate Number MtxNbr(Matrix x);
+  public delegate Array NbrArr(Number x);
+  public delegate Matrix NbrMtx(Number x);
+  public delegate Number NbrNbr(Number x);
 }
 }

@@ -66,9 +66,9 @@ public sealed class Integrals {
     medium,
     fine
   }
-  public delegate Number F(Number _p01);
-  public delegate Array FA(Number _p01);
-  public delegate Matrix FM(Number _p01);
+  public delegate Number F(Number x);
+  public delegate Array FA(Number x);
+  public delegate Matrix FM(Number x);
 
   /// <summary>
   /// Result record for a scalar integral over a to b with its error estimate and solution.

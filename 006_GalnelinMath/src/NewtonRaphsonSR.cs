@@ -11,11 +11,11 @@ public sealed partial class NewtonRaphson {
   /// <summary>
   /// BMatrix, Datum and Model take a 1-based point index, as MomentOfResiduals uses it.
   /// </summary>
-  public delegate Matrix BMatrix(int _p01, Array _p11);
-  public delegate void Datum(int _p01, ref Number _p11, ref Array _p21);
-  public delegate Matrix GMatrix(Matrix _p01);
-  public delegate Number MeritFn(Array _p01);
-  public delegate void Model(Array _p01, Number _p11, ref Array _p21);
+  public delegate Matrix BMatrix(int i, Array parameters);
+  public delegate void Datum(int i, ref Number x, ref Array y);
+  public delegate Matrix GMatrix(Matrix m);
+  public delegate Number MeritFn(Array parameters);
+  public delegate void Model(Array parameters, Number x, ref Array y);
 
   private NewtonRaphson() {
   }

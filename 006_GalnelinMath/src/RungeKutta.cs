@@ -12,9 +12,9 @@ namespace Galnelin.Math {
 /// matrix.
 /// </summary>
 public sealed class RungeKutta {
-  public delegate Number F(Number _p01, Number _p11);
-  public delegate Array FA(Number _p01, Array _p11);
-  public delegate Matrix FM(Number _p01, Matrix _p11);
+  public delegate Number F(Number x, Number y);
+  public delegate Array FA(Number x, Array y);
+  public delegate Matrix FM(Number x, Matrix y);
 
   private RungeKutta() {
   }
