@@ -723,7 +723,7 @@ namespace Galnelin.Core
         Matrix r
       )
       {
-        int row, col, iter, nbrRows, nbrIter, nbrCols;
+        int row, col, iter, nbrRows, nbrCols;
         Number x = new Number();
         Number y = new Number();
         Number z = new Number();
@@ -756,7 +756,7 @@ namespace Galnelin.Core
         Matrix r
       )
       {
-        int row, col, iter, nbrRows, nbrIter, nbrCols;
+        int row, col, iter, nbrRows, nbrCols;
         Number x = new Number();
         Number y = new Number();
         Number z = new Number();
@@ -787,7 +787,7 @@ namespace Galnelin.Core
         Matrix r
       )
       {
-        int row, col, iter, nbrRows, nbrIter, nbrCols;
+        int row, col, iter, nbrRows, nbrCols;
         Number x = new Number();
         Number y = new Number();
         Number z = new Number();
@@ -821,7 +821,7 @@ namespace Galnelin.Core
       {
         Number[] rslt; 
         Number[] cols;
-        int row, iter, nbrRows;
+        int row, iter;
         Number x = new Number();
         Number y = new Number();
         Number z = new Number();
@@ -855,7 +855,7 @@ namespace Galnelin.Core
       {
         Number[] rslt;
         Number[] rows;
-        int col, iter, nbrCols;
+        int col, iter;
         Number x = new Number();
         Number y = new Number();
         Number z = new Number();

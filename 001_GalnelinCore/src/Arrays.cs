@@ -11,14 +11,14 @@ namespace Galnelin.Core
         {
 	// The shared zero is set here because it fills every new element and is the threshold in
 	// Normalize.
-	Numbers.op_Assign(ref zero, ((byte)0));
+	Numbers.op_Assign(ref zero, 0);
         }
 
         /// <summary>
         /// A one-based vector of Number. A null v means length zero. Every public index runs
         /// 1..Length(), and the backing array is zero-based.
         /// </summary>
-        [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto)]
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
         public struct Array
         {
             /// <summary>
@@ -30,7 +30,7 @@ namespace Galnelin.Core
 	Nullify();
             }
 
-	    global::Galnelin.Core.Numbers.Number[] v;
+	    Numbers.Number[] v;
             public void Initialize(int length)
             {
 	// Storage is reallocated only when the length changes. At the same length the existing values
@@ -39,7 +39,7 @@ namespace Galnelin.Core
 	{
 		if (length > 0)
 		{
-			this.v = new global::Galnelin.Core.Numbers.Number[length];
+			this.v = new Numbers.Number[length];
 			for (int i = 0; i <= length - 1; i += 1) {
 				this.v[i] = zero;
 			}
@@ -93,7 +93,7 @@ namespace Galnelin.Core
 	// deepCopy and shallowCopy are compared by value, so any true asks for a deep copy.
 	if (copyDepth == deepCopy && length > 0)
 	{
-		a.v = new global::Galnelin.Core.Numbers.Number[length];
+		a.v = new Numbers.Number[length];
 		for (int i = 0; i <= length - 1; i += 1) {
 			a.v[i] = this.v[i];
 		}
@@ -109,10 +109,10 @@ namespace Galnelin.Core
             /// zero empties the vector. At the same count the current storage is overwritten in
             /// place, so any vector sharing it sees the loaded values.
             /// </summary>
-            public void Load(global::System.IO.BinaryReader br)
+            public void Load(System.IO.BinaryReader br)
             {
     int n, length;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
     
     n = br.ReadInt32();
     
@@ -123,7 +123,7 @@ namespace Galnelin.Core
       length = this.Length();
       if (n != length)
       {
-        this.v = new global::Galnelin.Core.Numbers.Number[n];
+        this.v = new Numbers.Number[n];
       }
       // A truncated stream makes ReadDouble throw part way, which leaves the elements read so far
       // already stored.
@@ -140,10 +140,10 @@ namespace Galnelin.Core
             /// Writes an Int32 count, then one double per element via Get. An empty vector writes
             /// only a count of 0, which Load reads back as empty.
             /// </summary>
-            public void Store(global::System.IO.BinaryWriter bw)
+            public void Store(System.IO.BinaryWriter bw)
             {
     int f, i, n;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
     
     n = this.Length();
     bw.Write(n);
@@ -170,10 +170,10 @@ namespace Galnelin.Core
 	    /// One-based element access. An out-of-range get logs a warning and returns NaN instead of
 	    /// throwing. An out-of-range set logs a warning and leaves the vector unchanged.
 	    /// </summary>
-	    public global::Galnelin.Core.Numbers.Number this[int row]
+	    public Numbers.Number this[int row]
 	    {
 		    get {
-			    global::Galnelin.Core.Numbers.Number res = new global::Galnelin.Core.Numbers.Number(0);
+			    Numbers.Number res = new Numbers.Number(0);
 			    if (row >= 1 && row <= Length())
 			    {
 				    row--;
@@ -219,7 +219,7 @@ namespace Galnelin.Core
 	else
 	{
 		shift = startAt-1;
-		v.v = new global::Galnelin.Core.Numbers.Number[length0];
+		v.v = new Numbers.Number[length0];
 		for (i = 0; i <= length0 - 1; i += 1) {
 			v.v[i] = this.v[i+shift];
 		}
@@ -254,9 +254,9 @@ namespace Galnelin.Core
             /// A shallow request returns the internal storage itself, so writes to the returned
             /// array change this vector. An empty vector gives null in either mode.
             /// </summary>
-            public global::Galnelin.Core.Numbers.Number[] GetArray(bool copyDepth)
+            public Numbers.Number[] GetArray(bool copyDepth)
             {
-	global::Galnelin.Core.Numbers.Number[] a;
+	Numbers.Number[] a;
 	int length = Length();
 	int i;
 	
@@ -264,7 +264,7 @@ namespace Galnelin.Core
 	{
 		if (copyDepth == deepCopy)
 		{
-			a = new global::Galnelin.Core.Numbers.Number[length];
+			a = new Numbers.Number[length];
 			for (i = 0; i <= length - 1; i += 1) {
 				a[i] = this.v[i];
 			}
@@ -284,7 +284,7 @@ namespace Galnelin.Core
             /// element by element. A shallow set adopts the caller's array, so the caller and this
             /// vector share storage afterwards. A null array empties the vector.
             /// </summary>
-            public void SetArray(global::Galnelin.Core.Numbers.Number[] a, bool copyDepth)
+            public void SetArray(Numbers.Number[] a, bool copyDepth)
             {
 	if (a != null)
 	{
@@ -298,7 +298,7 @@ namespace Galnelin.Core
 			if (Length() != length)
 			{
 				Nullify();
-				this.v = new global::Galnelin.Core.Numbers.Number[length];
+				this.v = new Numbers.Number[length];
 			}
 				
 			for (i = 0; i <= length - 1; i += 1) {
@@ -320,8 +320,8 @@ namespace Galnelin.Core
             {
 	bool res;
 	int i, length;
-	global::Galnelin.Core.Numbers.Number n = new global::Galnelin.Core.Numbers.Number(0);
-	global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+	Numbers.Number n = new Numbers.Number(0);
+	Numbers.Number y = new Numbers.Number(0);
 	
 	length = this.Length();
 	
@@ -364,7 +364,7 @@ namespace Galnelin.Core
             public void Neg()
             {
     int i;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
     
     for (i = 0; i <= this.Length() - 1; i += 1) {
 
@@ -381,8 +381,8 @@ namespace Galnelin.Core
             public void IncBy(Arrays.Array a)
             {
     int i, length;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     length = this.Length();
     if (a.Length() == length)
@@ -405,8 +405,8 @@ namespace Galnelin.Core
             public void DecBy(Arrays.Array a)
             {
     int i, length;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     length = this.Length();
     if (a.Length() == length)
@@ -426,10 +426,10 @@ namespace Galnelin.Core
             /// <summary>
             /// Scales in place, so a shallow copy that shares storage is scaled too.
             /// </summary>
-            public void MulBy(global::Galnelin.Core.Numbers.Number x)
+            public void MulBy(Numbers.Number x)
             {
     int i;
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     for (i = 0; i <= this.Length() - 1; i += 1) {
 
@@ -443,10 +443,10 @@ namespace Galnelin.Core
             /// Divides in place. What a zero divisor yields is decided by Number.Divide, and
             /// nothing here checks for it.
             /// </summary>
-            public void DivBy(global::Galnelin.Core.Numbers.Number x)
+            public void DivBy(Numbers.Number x)
             {
     int i;
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     for (i = 0; i <= this.Length() - 1; i += 1) {
 
@@ -464,10 +464,10 @@ namespace Galnelin.Core
             {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
     
     length = this.Length();
-    a.v = new global::Galnelin.Core.Numbers.Number[length];
+    a.v = new Numbers.Number[length];
     for (i = 0; i <= length - 1; i += 1) {
 
       x = this.v[i];
@@ -485,15 +485,15 @@ namespace Galnelin.Core
             {
     Arrays.Array b = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     length = this.Length();
     if (r.Length() == length)
     {
       if (length > 0)
       {
-        b.v = new global::Galnelin.Core.Numbers.Number[length];
+        b.v = new Numbers.Number[length];
         for (i = 0; i <= length - 1; i += 1) {
 
           x = this.v[i];
@@ -516,15 +516,15 @@ namespace Galnelin.Core
             {
     Arrays.Array b = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     length = this.Length();
     if (r.Length() == length)
     {
       if (length > 0)
       {
-        b.v = new global::Galnelin.Core.Numbers.Number[length];
+        b.v = new Numbers.Number[length];
         for (i = 0; i <= length - 1; i += 1) {
 
           x = this.v[i];
@@ -543,16 +543,16 @@ namespace Galnelin.Core
             /// Returns a new scaled vector and leaves this one unchanged. An empty input gives an
             /// empty result.
             /// </summary>
-            public Arrays.Array Multiply(global::Galnelin.Core.Numbers.Number x)
+            public Arrays.Array Multiply(Numbers.Number x)
             {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     length = this.Length();
     if (length > 0)
     {
-      a.v = new global::Galnelin.Core.Numbers.Number[length];
+      a.v = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         y = this.v[i];
@@ -567,16 +567,16 @@ namespace Galnelin.Core
             /// Returns a new vector divided by x and leaves this one unchanged. An empty input
             /// gives an empty result.
             /// </summary>
-            public Arrays.Array Divide(global::Galnelin.Core.Numbers.Number x)
+            public Arrays.Array Divide(Numbers.Number x)
             {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     
     length = this.Length();
     if (length > 0)
     {
-      a.v = new global::Galnelin.Core.Numbers.Number[length];
+      a.v = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         y = this.v[i];
@@ -593,11 +593,11 @@ namespace Galnelin.Core
             /// empty vectors give 0. If the lengths differ, a warning is logged and NaN is
             /// returned.
             /// </summary>
-            public global::Galnelin.Core.Numbers.Number Dot(Arrays.Array r)
+            public Numbers.Number Dot(Arrays.Array r)
             {
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number z = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
+    Numbers.Number z = new Numbers.Number(0);
     int i, length;
     
     length = this.Length();
@@ -624,10 +624,10 @@ namespace Galnelin.Core
             /// scaleFactor. For [2,-4,1], scaleFactor becomes 4 and the vector becomes
             /// [0.5,-1,0.25].
             /// </summary>
-            public void Normalize(ref global::Galnelin.Core.Numbers.Number scaleFactor)
+            public void Normalize(ref Numbers.Number scaleFactor)
             {
     int i;
-    global::Galnelin.Core.Numbers.Number t = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number t = new Numbers.Number(0);
     
     // scaleFactor is reset first, so a value passed in never takes part in the search for the
     // maximum.
@@ -661,7 +661,7 @@ namespace Galnelin.Core
 	    /// </summary>
 	    private void ThreeSort(int l, int c, int r)
 	    {
-		    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+		    Numbers.Number x = new Numbers.Number(0);
 		    
 		    if (Numbers.op_GreaterThan(v[l], v[c]))
 		    {
@@ -690,8 +690,8 @@ namespace Galnelin.Core
 	    private void InsertionSort(int l, int r)
 	    {
 		    int j, i;
-		    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-		    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+		    Numbers.Number x = new Numbers.Number(0);
+		    Numbers.Number y = new Numbers.Number(0);
 		    
 		    i = l+1;
 		    while (i <= r)
@@ -721,9 +721,9 @@ namespace Galnelin.Core
 		    private void QuickSort(int l, int r)
 		    {
 			    int v0, i, j;
-			    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
-			    global::Galnelin.Core.Numbers.Number p = new global::Galnelin.Core.Numbers.Number(0);
-			    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+			    Numbers.Number y = new Numbers.Number(0);
+			    Numbers.Number p = new Numbers.Number(0);
+			    Numbers.Number x = new Numbers.Number(0);
 			    
 			    if (r-l > 7)
 			    {
@@ -785,7 +785,7 @@ namespace Galnelin.Core
              public void Swap(int row1, int row2)
              {
 		 int length;
-		 global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+		 Numbers.Number x = new Numbers.Number(0);
 		 
 		 length = Length();   
 		 
@@ -805,7 +805,7 @@ namespace Galnelin.Core
         /// <summary>
         /// Never modified after the static constructor. New and zeroed elements copy this value.
         /// </summary>
-        private static global::Galnelin.Core.Numbers.Number zero = new global::Galnelin.Core.Numbers.Number(0);
+        private static Numbers.Number zero = new Numbers.Number(0);
         /// <summary>
         /// The flags passed as copyDepth. These are public static fields, not constants, so
         /// assigning them elsewhere changes how every copy behaves.
@@ -821,12 +821,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Card8ToNumber(r[i]);
@@ -841,12 +841,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Card16ToNumber(r[i]);
@@ -861,12 +861,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Card32ToNumber(r[i]);
@@ -881,12 +881,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Card64ToNumber(r[i]);
@@ -901,12 +901,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Int8ToNumber(r[i]);
@@ -921,12 +921,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Int16ToNumber(r[i]);
@@ -941,12 +941,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Int32ToNumber(r[i]);
@@ -961,12 +961,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Int64ToNumber(r[i]);
@@ -981,12 +981,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Real32ToNumber(r[i]);
@@ -1001,12 +1001,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.Real64ToNumber(r[i]);
@@ -1025,12 +1025,12 @@ namespace Galnelin.Core
         {
     Arrays.Array a = new Arrays.Array(0);
     int i, length;
-    global::Galnelin.Core.Numbers.Number[] x;
+    Numbers.Number[] x;
 
     if (r != null)
     {
       length = r.GetLength(0);
-      x = new global::Galnelin.Core.Numbers.Number[length];
+      x = new Numbers.Number[length];
       for (i = 0; i <= length - 1; i += 1) {
 
         x[i] = Numbers.StringToNumber(r[i]);
@@ -1045,7 +1045,7 @@ namespace Galnelin.Core
         /// Copied deeply, so the result never shares the caller's array. A null input gives an
         /// empty vector.
         /// </summary>
-        public static Arrays.Array ArrayNumberToArray(global::Galnelin.Core.Numbers.Number[] r)
+        public static Arrays.Array ArrayNumberToArray(Numbers.Number[] r)
         {
     Arrays.Array a = new Arrays.Array(0);
     if (r != null)
@@ -1118,7 +1118,7 @@ namespace Galnelin.Core
 	  Arrays.op_Assign(ref l, Arrays.ArrayStringToArray(r));
         }
 
-        public static void op_Assign(ref Arrays.Array l, global::Galnelin.Core.Numbers.Number[] r)
+        public static void op_Assign(ref Arrays.Array l, Numbers.Number[] r)
         {
 	  Arrays.op_Assign(ref l, Arrays.ArrayNumberToArray(r));
         }
@@ -1219,7 +1219,7 @@ namespace Galnelin.Core
 	  return nonreturn;
         }
 
-        public static bool op_Equality(Arrays.Array l, global::Galnelin.Core.Numbers.Number[] r)
+        public static bool op_Equality(Arrays.Array l, Numbers.Number[] r)
         {
 	  bool nonreturn;
 	  nonreturn = l.Equals(Arrays.ArrayNumberToArray(r));
@@ -1329,7 +1329,7 @@ namespace Galnelin.Core
 	  return nonreturn;
         }
 
-        public static bool op_Equality(global::Galnelin.Core.Numbers.Number[] l, Arrays.Array r)
+        public static bool op_Equality(Numbers.Number[] l, Arrays.Array r)
         {
       Arrays.Array t = new Arrays.Array(0);
 	  bool nonreturn;
@@ -1425,7 +1425,7 @@ namespace Galnelin.Core
       return nonreturn;
         }
 
-        public static bool op_Inequality(Arrays.Array l, global::Galnelin.Core.Numbers.Number[] r)
+        public static bool op_Inequality(Arrays.Array l, Numbers.Number[] r)
         {
       bool nonreturn;
 	  nonreturn = !l.Equals(Arrays.ArrayNumberToArray(r)) ? true : false;
@@ -1531,7 +1531,7 @@ namespace Galnelin.Core
       return nonreturn;
         }
 
-        public static bool op_Inequality(global::Galnelin.Core.Numbers.Number[] l, Arrays.Array r)
+        public static bool op_Inequality(Numbers.Number[] l, Arrays.Array r)
         {
       Arrays.Array t = new Arrays.Array(0);
       bool nonreturn;
@@ -1616,7 +1616,7 @@ namespace Galnelin.Core
 	  return rr;
         }
 
-        public static Arrays.Array op_Addition(Arrays.Array l, global::Galnelin.Core.Numbers.Number[] r)
+        public static Arrays.Array op_Addition(Arrays.Array l, Numbers.Number[] r)
         {
 	  Arrays.Array rr = l.Add(Arrays.ArrayNumberToArray(r));
 	  return rr;
@@ -1721,7 +1721,7 @@ namespace Galnelin.Core
 	  return rr;
         }
 
-        public static Arrays.Array op_Addition(global::Galnelin.Core.Numbers.Number[] l, Arrays.Array r)
+        public static Arrays.Array op_Addition(Numbers.Number[] l, Arrays.Array r)
         {
       Arrays.Array t = new Arrays.Array(0);
       Arrays.Array rr;
@@ -1802,7 +1802,7 @@ namespace Galnelin.Core
 	  return rr;
         }
 
-        public static Arrays.Array op_Subtraction(Arrays.Array l, global::Galnelin.Core.Numbers.Number[] r)
+        public static Arrays.Array op_Subtraction(Arrays.Array l, Numbers.Number[] r)
         {
 	  Arrays.Array rr = l.Subtract(Arrays.ArrayNumberToArray(r));
 	  return rr;
@@ -1907,7 +1907,7 @@ namespace Galnelin.Core
 	  return rr;
         }
 
-        public static Arrays.Array op_Subtraction(global::Galnelin.Core.Numbers.Number[] l, Arrays.Array r)
+        public static Arrays.Array op_Subtraction(Numbers.Number[] l, Arrays.Array r)
         {
       Arrays.Array t = new Arrays.Array(0);
       Arrays.Array rr;
@@ -1986,7 +1986,7 @@ namespace Galnelin.Core
 	  return rr;
         }
 
-        public static Arrays.Array op_Multiply(global::Galnelin.Core.Numbers.Number l, Arrays.Array r)
+        public static Arrays.Array op_Multiply(Numbers.Number l, Arrays.Array r)
         {
 	  Arrays.Array rr = r.Multiply(l);
 	  return rr;
@@ -2061,7 +2061,7 @@ namespace Galnelin.Core
 	  return rr;
         }
 
-        public static Arrays.Array op_Division(Arrays.Array l, global::Galnelin.Core.Numbers.Number r)
+        public static Arrays.Array op_Division(Arrays.Array l, Numbers.Number r)
         {
 	  Arrays.Array rr = l.Divide(r);
 	  return rr;
@@ -2071,10 +2071,10 @@ namespace Galnelin.Core
         /// The sum of absolute values, read through the one-based indexer. For [3,-4] it is 7. An
         /// empty vector gives 0.
         /// </summary>
-        public static global::Galnelin.Core.Numbers.Number OneNorm(Arrays.Array v)
+        public static Numbers.Number OneNorm(Arrays.Array v)
         {
     int i;
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
     
     for (i = 1; i <= (v.Length()); i += 1) {
 
@@ -2088,10 +2088,10 @@ namespace Galnelin.Core
         /// The square root of the sum of squares. For [3,-4] it is 5. An empty vector gives the
         /// square root of 0.
         /// </summary>
-        public static global::Galnelin.Core.Numbers.Number TwoNorm(Arrays.Array v)
+        public static Numbers.Number TwoNorm(Arrays.Array v)
         {
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0);
-    global::Galnelin.Core.Numbers.Number y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0);
+    Numbers.Number y = new Numbers.Number(0);
     int i;
     
     for (i = 1; i <= (v.Length()); i += 1) 
@@ -2106,9 +2106,9 @@ namespace Galnelin.Core
         /// <summary>
         /// The largest absolute value. For [3,-4] it is 4. An empty vector gives 0.
         /// </summary>
-        public static global::Galnelin.Core.Numbers.Number InfinityNorm(Arrays.Array v)
+        public static Numbers.Number InfinityNorm(Arrays.Array v)
         {
-    global::Galnelin.Core.Numbers.Number x = new global::Galnelin.Core.Numbers.Number(0), y = new global::Galnelin.Core.Numbers.Number(0);
+    Numbers.Number x = new Numbers.Number(0), y = new Numbers.Number(0);
     int i;
     for (i = 1; i <= (v.Length()); i += 1) 
     {
