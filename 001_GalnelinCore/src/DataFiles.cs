@@ -15,14 +15,13 @@ namespace Galnelin.Core
 		public static bool FileExists(string fileName)
 		{
 			string fName;
-			bool b, __leftProc;
+			bool b;
 
 			// Any extension given is replaced, so "scores.bin" and "scores" both map to
 			// "scores.dat" in the iofiles folder.
 			fName = Path.Combine(dir, fileName);
 			fName = Path.ChangeExtension(fName, ".dat");
 			b = File.Exists(fName);
-			__leftProc = b;
 			return b;
 		}
 
@@ -45,10 +44,8 @@ namespace Galnelin.Core
 
 		public static void OpenWriter(string fileName, ref BinaryWriter bw)
 		{
-			bool boolRet;
 			string fName, fBak;
 			StreamWriter sw;
-			int I1;
 
 			fName = Path.Combine(dir, fileName);
 			fName = Path.ChangeExtension(fName, ".dat");
@@ -60,9 +57,7 @@ namespace Galnelin.Core
 				if (File.Exists(fBak)) File.Delete(fBak);
 				File.Move(fName, fBak);
 			}
-			boolRet = false;
-			I1 = 1024;
-			sw = new StreamWriter(fName, boolRet, Encoding.UTF8, I1);
+			sw = new StreamWriter(fName, false, Encoding.UTF8, 1024);
 			bw = new BinaryWriter(sw.BaseStream, Encoding.UTF8);
 		}
 

@@ -15,13 +15,12 @@ namespace Galnelin.Core
 		public static bool FileExists(string fileName)
 		{
 			string fName;
-			bool b, __leftProc;
+			bool b;
 
 			// Any extension given is replaced with ".txt".
 			fName = Path.Combine(dir, fileName);
 			fName = Path.ChangeExtension(fName, ".txt");
 			b = File.Exists(fName);
-			__leftProc = b;
 			return b;
 		}
 
@@ -38,9 +37,7 @@ namespace Galnelin.Core
 
 		public static void OpenWriter(string fileName, ref StreamWriter sw)
 		{
-			bool boolRet;
 			string fName, fBak;
-			int I1;
 
 			fName = Path.Combine(dir, fileName);
 			fName = Path.ChangeExtension(fName, ".txt");
@@ -52,10 +49,8 @@ namespace Galnelin.Core
 				if (File.Exists(fBak)) File.Delete(fBak);
 				File.Move(fName, fBak);
 			}
-			boolRet = false;
-			I1 = 1024;
 			// Append is false, so the new file always starts empty.
-			sw = new StreamWriter(fName, boolRet, Encoding.UTF8, I1);
+			sw = new StreamWriter(fName, false, Encoding.UTF8, 1024);
 		}
 
 		public static void CloseReader(StreamReader sr)

@@ -174,8 +174,7 @@ namespace Galnelin.Data
 
     public int Length()
     {
-        int Length_ = length;
-        return Length_;
+        return length;
     }
 
     public object Pop()
