@@ -34,7 +34,7 @@ namespace Galnelin.Data {
                     k = i;
                 }
                 else {
-                    Galnelin.Core.Log.WarningMessage(25, 0x13, "Data.Keys.Key.Set");
+                    Galnelin.Core.Log.WarningMessage(25, 19, "Data.Keys.Key.Set");
                 }
             }
             
@@ -49,7 +49,7 @@ namespace Galnelin.Data {
                     k = l;
                 }
                 else {
-                    Galnelin.Core.Log.WarningMessage(25, 0x13, "Data.Keys.Key.Set");
+                    Galnelin.Core.Log.WarningMessage(25, 19, "Data.Keys.Key.Set");
                 }
             }
             
@@ -145,7 +145,7 @@ namespace Galnelin.Data {
         /// </summary>
         public static void op_Assign(ref Key l, ulong r) {
             if ((r.CompareTo(maxCard) > 0)) {
-                Galnelin.Core.Log.WarningMessage(26, 0x13, "Data.Keys operator \':=\' for cardinal{64}");
+                Galnelin.Core.Log.WarningMessage(26, 19, "Data.Keys operator \':=\' for cardinal{64}");
             }
             else {
                 l.Set(Convert.ToInt64(r));
