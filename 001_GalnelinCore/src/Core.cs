@@ -473,7 +473,7 @@ namespace Galnelin.Core
 			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				Numbers.op_Assign(ref result, System.Convert.ToDouble(System.Math.Ceiling(x.Get())));
+				Numbers.op_Assign(ref result, System.Math.Ceiling(x.Get()));
 			}
 			else if (x.IsNaN())
 			{
@@ -491,7 +491,7 @@ namespace Galnelin.Core
 			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				Numbers.op_Assign(ref result, System.Convert.ToDouble(System.Math.Floor(x.Get())));
+				Numbers.op_Assign(ref result, System.Math.Floor(x.Get()));
 			}
 			else if (x.IsNaN())
 			{
@@ -509,7 +509,7 @@ namespace Galnelin.Core
 			Numbers.Number result = new Numbers.Number(0);
 			if (x.IsFinite())
 			{
-				Numbers.op_Assign(ref result, System.Convert.ToDouble(System.Math.Round(x.Get())));
+				Numbers.op_Assign(ref result, System.Math.Round(x.Get()));
 			}
 			else if (x.IsNaN())
 			{
